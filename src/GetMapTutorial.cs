@@ -1,0 +1,29 @@
+using UnityEngine;
+
+/// <summary>
+/// Map pickup tip with a 0.25 diagonal arrow swing and its window at the top left.
+/// </summary>
+public class GetMapTutorial : MainTutorial
+{
+    // Перемещение стрелки
+    protected override void MoveArrow()
+    {
+        if (ShowTutorial && GlobalConstant.Tutorial)
+        {
+            arrow.GetComponent<SpriteRenderer>().enabled = true;
+            StartCoroutine(MoveTo(arrow.transform.position + new Vector3(-0.25f, 0.25f), arrow.transform.position + new Vector3(0.25f, -0.25f), arrow.transform));
+        }
+    }
+
+    protected override void Calculation()
+    {
+        int _x = 100;
+        int _y = 50;
+
+        posTutorial = new Rect(_x, _y, 500, 295);
+        posTextTurorial = new Rect(_x + 50, _y + 40, 400, 100);
+        btnSkip = new Rect(_x + 130, _y + 190, 43, 40);
+        posTextSkip = new Rect(_x + 175, _y + 180, 200, 50);
+        posExitTutor = new Rect(_x + 440, _y + 30, 43, 40);
+    }
+}

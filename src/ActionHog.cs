@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using CoreGame;
+using static CoreGame;
 
 /// <summary>
 /// An opener. Clicking it plays its clip, activates its zone, shows the items in one list and hides

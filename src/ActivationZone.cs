@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using CoreGame;
+using static CoreGame;
 
 /// <summary>
 /// Accepts an item from the player's hand if it matches a sprite name in ApplyGameObject. It then

@@ -1,5 +1,5 @@
 using UnityEngine;
-using CoreGame;
+using static CoreGame;
 
 /// <summary>
 /// Giving the amulet to the woman in the swamp makes the knife pickable and continues straight into

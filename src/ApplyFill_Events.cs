@@ -1,5 +1,5 @@
 using UnityEngine;
-using CoreGame;
+using static CoreGame;
 
 /// <summary>
 /// Burning the thorns: blocks input while the fire animation plays, then unlocks the box key and

@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using CoreGame;
+using static CoreGame;
 
 /// <summary>
 /// Uses a matching held item to reveal PickItem at this position and mark it Ready. Once State is

@@ -1,5 +1,5 @@
 using UnityEngine;
-using CoreGame;
+using static CoreGame;
 
 /// <summary>
 /// Placing the gold bar opens the door to scene27. The close-up panel is shut first, then the door

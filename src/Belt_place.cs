@@ -1,6 +1,6 @@
 using UnityEngine;
-using WriteAndReadXML;
-using CoreGame;
+using static WriteAndReadXML;
+using static CoreGame;
 
 /// <summary>
 /// Costume piece. It shows the belt sprite and sets Theatre_check._belt, saving both so they

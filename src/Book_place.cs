@@ -1,5 +1,5 @@
 using UnityEngine;
-using CoreGame;
+using static CoreGame;
 
 /// <summary>
 /// Placing the book reveals gold bar i26_goldbar4, which becomes clickable after set_book finishes.

@@ -1,5 +1,5 @@
 using UnityEngine;
-using CoreGame;
+using static CoreGame;
 
 /// <summary>
 /// Applying the bottle plays the spider animation, then picks up i31_spiderpoison as if it had been
@@ -23,7 +23,7 @@ public class Bottle_spider : Apply
 		StartCoroutine(AnimatorEdit.FinishAnimation(GameObject.Find("Spider").transform, "pavuk_kolba"));
 		// The reward is saved to the inventory before the pick animation plays, so an interrupted
 		// session still keeps it.
-		SaveProfile.SaveInventory ("ico_spiderpoison");
+		SaveProfile.SaveInventory ("ico_spiderpoison", 1, 1);
 	}
 	protected override void Start()
 	{

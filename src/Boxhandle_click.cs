@@ -1,5 +1,5 @@
 using UnityEngine;
-using CoreGame;
+using static CoreGame;
 
 /// <summary>
 /// Clicking the box handle with an empty hand plays the box animation once and then makes gold bar

@@ -1,5 +1,5 @@
 using UnityEngine;
-using CoreGame;
+using static CoreGame;
 
 /// <summary>
 /// Runs F1 once when the handle item is applied to the box, mounting the handle and re-enabling

@@ -1,5 +1,5 @@
 using UnityEngine;
-using CoreGame;
+using static CoreGame;
 
 /// <summary>
 /// Using the card opens the lab door, unlocks scene34 and swaps the door panel for zone_34.

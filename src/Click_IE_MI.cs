@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections;
-using CoreGame;
+using static CoreGame;
 
 /// <summary>
 /// Clicking this object reveals a new location, saves its unlock for scene14, then returns to the

@@ -1,4 +1,3 @@
-using Translate;
 using UnityEngine;
 
 /// <summary>

@@ -1,5 +1,5 @@
 using UnityEngine;
-using CoreGame;
+using static CoreGame;
 
 /// <summary>
 /// Same flow as Boxhandle_click but generic: it plays StatePlay on ClipPap and saves StateEnd. Z1

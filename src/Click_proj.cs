@@ -1,5 +1,5 @@
 using UnityEngine;
-using CoreGame;
+using static CoreGame;
 
 /// <summary>
 /// A click with an empty hand switches on the projector and records changes in scene30. A click

@@ -1,5 +1,5 @@
 using UnityEngine;
-using CoreGame;
+using static CoreGame;
 
 /// <summary>
 /// Dropping the coin into the booth takes this zone away and arms zClick_ie.

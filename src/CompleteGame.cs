@@ -1,5 +1,4 @@
 using UnityEngine;
-using Lean.Touch;
 
 public class CompleteGame : MonoBehaviour
 {

@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.IO;
-using CoreGame;
+using static CoreGame;
 using System.Collections.Generic;
 /// <summary>
 /// Plain class, not a MonoBehaviour, so Unity never calls Start, Update or OnGUI on it by itself.

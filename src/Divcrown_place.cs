@@ -1,5 +1,5 @@
 using UnityEngine;
-using CoreGame;
+using static CoreGame;
 
 /// <summary>
 /// Putting the crown on the queen shows the crown, the open pendant and the nut.

@@ -1,5 +1,5 @@
 using UnityEngine;
-using CoreGame;
+using static CoreGame;
 
 /// <summary>
 /// Placing the hand reveals kykla_ryka and makes the coin pickable once the doll animation ends.

@@ -1,5 +1,5 @@
 using UnityEngine;
-using CoreGame;
+using static CoreGame;
 
 /// <summary>
 /// Fitting the stone ear on the gargoyle opens it and makes seal i26_seal1 clickable. The ear and

@@ -1,5 +1,5 @@
 using UnityEngine;
-using Game_04;
+using static Game_04;
 
 /// <summary>
 /// A lamp in the lamp puzzle: hover lights it additively, clicks choose up to two lamps into

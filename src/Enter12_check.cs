@@ -1,6 +1,5 @@
 using UnityEngine;
-using UnityEngine.EventSystems;
-using CoreGame;
+using static CoreGame;
 
 
 /// <summary>

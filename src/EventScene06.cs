@@ -1,5 +1,5 @@
 using System.Collections;
-using CoreGame;
+using static CoreGame;
 using UnityEngine;
 
 public class EventScene06 : MonoBehaviour

@@ -58,8 +58,8 @@ public class Events_00 : MonoBehaviour {
 		} ;
 
 		GameObject.Find("zone_bratavan_1").GetComponent<Dialog>().startDialog += delegate {
-			CoreGame.SaveProfile.SaveInventory("interface_anim_lypa", true, true);
-			CoreGame.SaveProfile.SaveInventory("Bratavan", true, true);
+			CoreGame.SaveProfile.SaveInventory("interface_anim_lypa", 1, 1);
+			CoreGame.SaveProfile.SaveInventory("Bratavan", 1, 1);
 		};
 	}
 }

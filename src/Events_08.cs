@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections;
-using WriteAndReadXML;
-using CoreGame;
+using static WriteAndReadXML;
+using static CoreGame;
 
 public class Events_08 : MonoBehaviour {
 

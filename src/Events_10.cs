@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections;
-using CoreGame;
+using static CoreGame;
 
 /// <summary>
 /// Scene10 handlers for the magnifier find, the heart pickup and the cabinet close-up.

@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections;
-using CoreGame;
+using static CoreGame;
 
 /// <summary>
 /// Scene11 handlers for the magnifier find and the eye and mushroom pickups.

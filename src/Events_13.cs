@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using CoreGame;
+using static CoreGame;
 
 /// <summary>
 /// Handles item pickups in this level: each pickup hides the matching scene object and records that

@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using CoreGame;
+using static CoreGame;
 
 /// <summary>
 /// Handles item pickups and dialogues in level 14; each step updates the live scene and saves the

@@ -1,6 +1,5 @@
 using System.Collections;
 using UnityEngine;
-using Translate;
 
 /// <summary>
 /// Scene 22 handlers: the loupe find reveals the hidden object, and picking the shovel removes its

@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections;
-using CoreGame;
+using static CoreGame;
 
 /// <summary>
 /// Hides the scenery copies of items picked up in scene 25 and saves them as disabled. Each hookup

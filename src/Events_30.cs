@@ -1,5 +1,5 @@
 using UnityEngine;
-using CoreGame;
+using static CoreGame;
 
 /// <summary>
 /// Wires scene-30 events; each lookup is null-checked because these objects may be absent once

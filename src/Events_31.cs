@@ -1,7 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using CoreGame;
+using static CoreGame;
 
 
 public class Events_31 : MonoBehaviour {

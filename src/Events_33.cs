@@ -1,7 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using CoreGame;
+using static CoreGame;
 
 /// <summary>
 /// Hooks the level 33 events: after the geo2 dialog the visitor leaves and the geo3 dialog opens.

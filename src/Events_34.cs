@@ -1,7 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using CoreGame;
+using static CoreGame;
 
 /// <summary>
 /// Level 34 events: finding with the loupe reveals the hidden object, and the pickups hide their

@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections;
-using CoreGame;
+using static CoreGame;
 
 /// <summary>
 /// Hides the jack and gold-bar copies when they are picked up, and polls whether scene25 hints

@@ -1,5 +1,5 @@
 using UnityEngine;
-using CoreGame;
+using static CoreGame;
 
 /// <summary>
 /// Setting the eye saves the flag that Droid_check reads and plays the fit animation.

@@ -1,5 +1,5 @@
 using UnityEngine;
-using CoreGame;
+using static CoreGame;
 
 /// <summary>
 /// Applying to the phoenix sends the held item back to its slot and starts the fire animations. The

@@ -1,6 +1,6 @@
 using UnityEngine;
-using WriteAndReadXML;
-using CoreGame;
+using static WriteAndReadXML;
+using static CoreGame;
 
 /// <summary>
 /// Lights the torch. FullBlock holds input until the fire clip is clicked through and Z1 clears it.

@@ -1,6 +1,4 @@
-using Translate;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 
 /// <summary>
 /// Applying the phoenix item lights the recovery object and turns the wall zone into the hidden

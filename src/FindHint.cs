@@ -167,7 +167,7 @@ public class FindHint : MonoBehaviour
 	// Усыпление Васильича
 	protected void Sleep()
 	{
-		if(PlayVinsent.Vins.vinsentState == PlayVinsent.VinsentState.Walking
+		if(PlayVinsent.Vins.vinsentState == PlayVinsent.VinsentState.LookLoc
 		   || PlayVinsent.Vins.vinsentState == PlayVinsent.VinsentState.TurnLoc)
 		{
 			PlayVinsent.Vins.sleep = true;

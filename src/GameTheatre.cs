@@ -2,8 +2,8 @@ using UnityEngine;
 using System.Collections;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Collections.Generic;
-using WriteAndReadXML;
-using CoreGame;
+using static WriteAndReadXML;
+using static CoreGame;
 
 
 /// <summary>

@@ -1,5 +1,5 @@
 using UnityEngine;
-using CoreGame;
+using static CoreGame;
 
 /// <summary>
 /// Applied when the held item is used on zApply_dnopech; drops the bottom into the furnace and arms

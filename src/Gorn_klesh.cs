@@ -1,5 +1,5 @@
 using UnityEngine;
-using CoreGame;
+using static CoreGame;
 
 /// <summary>
 /// Applying the tongs to the bottom removes it and the tongs and shows the stuck bottom on the

@@ -1,5 +1,5 @@
 using UnityEngine;
-using CoreGame;
+using static CoreGame;
 
 /// <summary>
 /// Clicking the bellows with an empty hand starts the furnace and opens the tongs and pliers zones.

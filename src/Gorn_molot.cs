@@ -1,5 +1,5 @@
 using UnityEngine;
-using CoreGame;
+using static CoreGame;
 
 /// <summary>
 /// Hammering the bottom finishes the bucket and makes i29_vedro pickable.

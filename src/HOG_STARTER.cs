@@ -1,6 +1,6 @@
 using System;
 using System.Collections;
-using CoreGame;
+using static CoreGame;
 using UnityEngine;
 
 /// <summary>

@@ -1,5 +1,5 @@
 using UnityEngine;
-using CoreGame;
+using static CoreGame;
 
 /// <summary>
 /// Setting the heart saves the flag for Droid_check and plays the fit animation.

@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using CoreGame;
+using static CoreGame;
 
 public interface I_Hint
 {

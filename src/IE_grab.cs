@@ -14,7 +14,7 @@ public class IE_grab : MonoBehaviour
          
         // These saves run on any OnMouseDown, even when the left-button check fails.
         CoreGame.SaveProfile.SaveXML(transform.name, Application.loadedLevelName);
-        CoreGame.SaveProfile.SaveXML("zone_dialog_ruf1", WriteAndReadXML.Parametrs.Collider, Application.loadedLevelName);
+        CoreGame.SaveProfile.SaveXML("zone_dialog_ruf1", WriteAndReadXML.Parametrs.ColliderOn, Application.loadedLevelName);
     }
 
     IEnumerator MoveIE()

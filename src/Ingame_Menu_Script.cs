@@ -38,7 +38,7 @@ public class Ingame_Menu_Script : MonoBehaviour
         }
         if (GUI.Button(new Rect(25, 75, 100, 25), "Options"))
         {
-            GetComponent<Options_Menu_Scripts>().visible = true;
+            MenuOptions.MO.ShowWindow = true;
             visible1 = false;
         }
         if (GUI.Button(new Rect(25, 125, 100, 25), "Exit"))

@@ -1,5 +1,5 @@
 using UnityEngine;
-using CoreGame;
+using static CoreGame;
 
 /// <summary>
 /// Applying the tape to the panel opens the door, unlocks the zone_10 map location and saves that

@@ -1,6 +1,6 @@
 using UnityEngine;
-using WriteAndReadXML;
-using CoreGame;
+using static WriteAndReadXML;
+using static CoreGame;
 
 /// <summary>
 /// Fits the jaw. The sprites and colliders are saved right away but only applied live in Z1 after

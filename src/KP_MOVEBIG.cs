@@ -1,6 +1,5 @@
 using System.Collections;
-using CoreGame;
-using CoreGame.MainGameAction;
+using static CoreGame;
 using UnityEngine;
 
 /// <summary>

@@ -1,4 +1,4 @@
-using CoreGame;
+using static CoreGame;
 using UnityEngine;
 
 /// <summary>

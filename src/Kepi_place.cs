@@ -1,6 +1,6 @@
 using UnityEngine;
-using WriteAndReadXML;
-using CoreGame;
+using static WriteAndReadXML;
+using static CoreGame;
 
 /// <summary>
 /// Costume piece: the cap. It shows sherlok_kepi and saves Theatre_check._kepi for the all-pieces

@@ -1,5 +1,5 @@
 using UnityEngine;
-using CoreGame;
+using static CoreGame;
 
 /// <summary>
 /// Using the key on the shed opens the door, unlocks scene 31 on the map and enables zone_31.

@@ -1,5 +1,5 @@
 using UnityEngine;
-using CoreGame;
+using static CoreGame;
 
 /// <summary>
 /// The pliers pull the hot rose from the stove and the rose goes straight into the inventory.

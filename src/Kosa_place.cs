@@ -1,5 +1,4 @@
 using UnityEngine;
-using Translate;
 
 /// <summary>
 /// Applying the scythe shows it on the door and sets the door's _kosa flag, both live and in the

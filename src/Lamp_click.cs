@@ -1,5 +1,5 @@
 using UnityEngine;
-using CoreGame;
+using static CoreGame;
 
 /// <summary>
 /// Lighting the lamp with an empty hand brightens the recovery object and makes the jack clickable.

@@ -1,5 +1,5 @@
 using UnityEngine;
-using CoreGame;
+using static CoreGame;
 
 /// <summary>
 /// Applying the crowbar to the floor breaks the boards, shows a25_doski and consumes the item.

@@ -1,6 +1,6 @@
 using UnityEngine;
-using WriteAndReadXML;
-using CoreGame;
+using static WriteAndReadXML;
+using static CoreGame;
 
 
 /// <summary>

@@ -19,8 +19,8 @@ public class MainTutorial : MonoBehaviour
 
             // The collider follows the value only while tutorials are on in NORMAL mode; the next
             // line still turns it off on hide whenever the mode is NORMAL.
-            if (GlobalConstant.Tutorial && GlobalConstant.mode == WorkMode.NORMAL) { GetComponent<Collider2D>().enabled = value; }
-            if (!ShowTutorial && GlobalConstant.mode == WorkMode.NORMAL) { GetComponent<Collider2D>().enabled = false; }
+            if (GlobalConstant.Tutorial && (!BaseDiary.BD.open && !BaseDiary.BD.Opened && !GlobalMap.GM.Open && !GlobalMap.GM.Opened && Application.loadedLevelName != "MainMenu")) { GetComponent<Collider2D>().enabled = value; }
+            if (!ShowTutorial && (!BaseDiary.BD.open && !BaseDiary.BD.Opened && !GlobalMap.GM.Open && !GlobalMap.GM.Opened && Application.loadedLevelName != "MainMenu")) { GetComponent<Collider2D>().enabled = false; }
             
             try
             {
@@ -84,7 +84,7 @@ public class MainTutorial : MonoBehaviour
     {
         // A tip with KP set shows only while a KP is open, and one without it only while none is
         // open, in both cases only in NORMAL mode.
-        if (GlobalConstant.Tutorial && ShowTutorial && !KP && !GlobalConstant._KPopened && GlobalConstant.mode == WorkMode.NORMAL  || GlobalConstant.Tutorial && ShowTutorial && KP && GlobalConstant._KPopened && GlobalConstant.mode == WorkMode.NORMAL)
+        if (GlobalConstant.Tutorial && ShowTutorial && !KP && !GlobalConstant._KPopened && (!BaseDiary.BD.open && !BaseDiary.BD.Opened && !GlobalMap.GM.Open && !GlobalMap.GM.Opened && Application.loadedLevelName != "MainMenu")  || GlobalConstant.Tutorial && ShowTutorial && KP && GlobalConstant._KPopened && (!BaseDiary.BD.open && !BaseDiary.BD.Opened && !GlobalMap.GM.Open && !GlobalMap.GM.Opened && Application.loadedLevelName != "MainMenu"))
         {
             GetComponent<Collider2D>().enabled = true;
         }
@@ -101,7 +101,7 @@ public class MainTutorial : MonoBehaviour
 
     protected virtual void OnGUI()
     {
-        if (GlobalConstant.Tutorial && ShowTutorial && !KP && !GlobalConstant._KPopened && GlobalConstant.mode == WorkMode.NORMAL || GlobalConstant.Tutorial && ShowTutorial && KP && GlobalConstant._KPopened && GlobalConstant.mode == WorkMode.NORMAL)
+        if (GlobalConstant.Tutorial && ShowTutorial && !KP && !GlobalConstant._KPopened && (!BaseDiary.BD.open && !BaseDiary.BD.Opened && !GlobalMap.GM.Open && !GlobalMap.GM.Opened && Application.loadedLevelName != "MainMenu") || GlobalConstant.Tutorial && ShowTutorial && KP && GlobalConstant._KPopened && (!BaseDiary.BD.open && !BaseDiary.BD.Opened && !GlobalMap.GM.Open && !GlobalMap.GM.Opened && Application.loadedLevelName != "MainMenu"))
         {
             GUI.depth = 15;
 

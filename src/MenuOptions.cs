@@ -426,7 +426,7 @@ public class MenuOptions : MonoBehaviour
 			}
 			else
 			{
-				if (GUI.Button(TutorRect, new GUIContent(string.Empty, tooltip), CoreGame.gameStyle.BtnOptionsStyleSmall) && GlobalConstant.mode == GlobalConstant.ModeAplication.Menu && Enabled == true)
+				if (GUI.Button(TutorRect, new GUIContent(string.Empty, tooltip), CoreGame.gameStyle.BtnOptionsStyleSmall) && Application.loadedLevelName == "MainMenu" && Enabled == true)
 				{
 					if(Profile.CurrentName != string.Empty)
 					{
@@ -435,7 +435,7 @@ public class MenuOptions : MonoBehaviour
 						PlayerPrefs.Save();
 					}
 				}				
-				if(GlobalConstant.mode != GlobalConstant.ModeAplication.Menu && Enabled == true)
+				if(Application.loadedLevelName != "MainMenu" && Enabled == true)
 					GUI.Label(new Rect(TutorRect.x-40,TutorRect.y+60,200,50),GUI.tooltip,CoreGame.gameStyle.TextOptionsStyle);
 			}
 			

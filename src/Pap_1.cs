@@ -1,6 +1,6 @@
 using UnityEngine;
 
-using CoreGame;
+using static CoreGame;
 
 /// <summary>
 /// The first paper pile: an empty-hand click clears five sheets and opens the second click zone,

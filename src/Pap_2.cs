@@ -1,5 +1,5 @@
 using UnityEngine;
-using CoreGame;
+using static CoreGame;
 
 /// <summary>
 /// The second paper pile: it clears four more sheets and makes the transmitter i25_trans01

@@ -1,5 +1,5 @@
 using UnityEngine;
-using CoreGame;
+using static CoreGame;
 
 /// <summary>
 /// Drawing with the pencil reveals the first code and sets _code1 on the pit check.

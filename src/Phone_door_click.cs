@@ -1,5 +1,5 @@
 using UnityEngine;
-using CoreGame;
+using static CoreGame;
 
 /// <summary>
 /// Clicking the booth door with an empty hand opens it and makes the nut i30_gaika1 pickable.

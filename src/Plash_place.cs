@@ -1,6 +1,6 @@
 using UnityEngine;
-using WriteAndReadXML;
-using CoreGame;
+using static WriteAndReadXML;
+using static CoreGame;
 
 /// <summary>
 /// Costume piece: the cape. It shows sherlok_nakidka and sets and saves Theatre_check._plash for

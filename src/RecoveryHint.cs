@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections;
-using CoreGame;
+using static CoreGame;
 
 /// <summary>
 /// The recharging hint clock. RH holds the most recent instance, and it is assigned in Start, so it
@@ -71,7 +71,7 @@ public class RecoveryHint : MonoBehaviour
         ClockGame.SetActive(state);
         if (state)
         {
-            if (PlayVinsent.Vins.vinsentState == PlayVinsent.VinsentState.off || PlayVinsent.Vins.vinsentState == PlayVinsent.VinsentState.TurnLoc)
+            if (PlayVinsent.Vins.vinsentState == PlayVinsent.VinsentState.LookLoc || PlayVinsent.Vins.vinsentState == PlayVinsent.VinsentState.TurnLoc)
             {
                 PlayVinsent.Vins.Clear();
                 PlayVinsent.Vins.action += PlayVinsent.Vins.Turn;
@@ -107,7 +107,7 @@ public class RecoveryHint : MonoBehaviour
         Clock.GetComponent<Animator>().Play(name, 0, time);
         float t = time;
         Animator animator = Clock.GetComponent<Animator>();
-        if (GlobalConstant.mode == GlobalConstant.Mode.Easy)
+        if (GlobalConstant.mode == GlobalConstant.Mode.Casual)
             animator.speed = 2;
         if (GlobalConstant.mode == GlobalConstant.Mode.Standart)
             animator.speed = 1;
@@ -200,7 +200,7 @@ public class RecoveryHint : MonoBehaviour
     {
         ClockGame.GetComponent<Animator>().Play(name);
         Animator animator = ClockGame.GetComponent<Animator>();
-        if (GlobalConstant.mode == GlobalConstant.Mode.Easy)
+        if (GlobalConstant.mode == GlobalConstant.Mode.Casual)
             animator.speed = 0.5f;
         if (GlobalConstant.mode == GlobalConstant.Mode.Standart)
             animator.speed = 1f;

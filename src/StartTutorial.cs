@@ -22,7 +22,7 @@ public class StartTutorial :  MainTutorial {
 
   protected override void OnGUI() {
     // Shown only while the diary mode is active and tutorials are still enabled.
-    if (ShowTutorial && GlobalConstant.mode == GlobalConstant.Mode.Diary && GlobalConstant.Tutorial){
+    if (ShowTutorial && BaseDiary.BD.open && GlobalConstant.Tutorial){
       GUI.depth = 15;
       // Both axes use width so the panel keeps its aspect; at 1366 pixels wide the scale is 1.
       scale.x = Screen.width /1366f;

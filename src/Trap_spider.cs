@@ -1,5 +1,5 @@
 using UnityEngine;
-using CoreGame;
+using static CoreGame;
 
 /// <summary>
 /// Trapping the spider saves the trapped states and unlocks the poison bottle zone after the

@@ -1,5 +1,5 @@
 using UnityEngine;
-using CoreGame;
+using static CoreGame;
 
 /// <summary>
 /// Placing the bucket on the winch in scene 29 shows it and arms zClick_vincvedro.

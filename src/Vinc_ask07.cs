@@ -1,5 +1,5 @@
 using UnityEngine;
-using CoreGame;
+using static CoreGame;
 
 public class Vinc_ask07 : MonoBehaviour 
 {

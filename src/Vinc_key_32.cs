@@ -1,5 +1,5 @@
 using UnityEngine;
-using CoreGame;
+using static CoreGame;
 
 /// <summary>
 /// A click with an empty hand makes Vini fetch the shed key, which is then picked up automatically.
@@ -17,7 +17,7 @@ public class Vinc_key_32 : MonoBehaviour
 			SaveProfile.SaveXML ("zKP_anten", Application.loadedLevelName);
 			// The key is saved to the inventory before the animation, and fr1 only plays the
 			// visible pick.
-			SaveProfile.SaveInventory ("ico_saraykey");
+			SaveProfile.SaveInventory ("ico_saraykey", 1, 1);
 			
 			GameObject.Find ("FullBlock").GetComponent<Collider2D>().enabled = true;
 			AnimatorEdit.OnClicked += fr1;

@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Xml.Linq;
 using System.Xml;
-using CoreGame;
+using static CoreGame;
 using System.Collections.Generic;
 
 /// <summary>

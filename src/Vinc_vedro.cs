@@ -1,5 +1,5 @@
 using UnityEngine;
-using CoreGame;
+using static CoreGame;
 
 /// <summary>
 /// Clicking the winch with the bucket pulls the island close and swaps which zones can be clicked.

@@ -1,5 +1,5 @@
 using UnityEngine;
-using CoreGame;
+using static CoreGame;
 
 /// <summary>
 /// Applying the wing finishes this step: it saves progress, unlocks scene32 on the map, plays the
@@ -20,7 +20,7 @@ public class Wing_ape : Apply
 		GameObject.Find ("zone_dialog2").GetComponent<Dialog> ().SaveItems ();
 		GameObject.Find (player.currSlot).GetComponent<PickInventory> ().CleanInventory ();
 		SaveProfile.SaveXML ("zone_32","Collider",Application.loadedLevelName);
-		SaveProfile.SaveInventory ("ico_poisonextractor");
+		SaveProfile.SaveInventory ("ico_poisonextractor", 1, 1);
 
         // Opens scene32 on the global map so that the player can travel there.
         GlobalMap.GM.GetLocations("scene32").CurState = Location.StateLocation.openActivate;

@@ -5,8 +5,8 @@ using System.IO;
 using System.Xml.Linq;
 using System.Text;
 using System.Collections.Generic;
-using DialogSystem;
-using GUIHog;
+using static DialogSystem;
+using static GUIHog;
 
 public class WriteAndReadXML
 {

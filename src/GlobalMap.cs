@@ -1,0 +1,166 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// The global map. It lives from the first scene on (the mode setter already needs GM there) and
+/// holds one Location child per location scene. Closed, it is parked off-screen rather than
+/// deactivated, so its pins stay findable.
+/// </summary>
+public class GlobalMap : MonoBehaviour
+{
+	public static GlobalMap GM;
+
+	/// <summary>
+	/// Open: fully shown. Opened: opening or closing is running.
+	/// </summary>
+	public bool Open, Opened;
+	/// <summary>
+	/// Where the player is. Setting it does not change any location's state.
+	/// </summary>
+	public Location CurrentLocation;
+
+	public Vector3 ShowPosition = new Vector3(0f, 0.5f, -7.3f);
+	public Vector3 HidePosition = new Vector3(-30f, 30f, -9.3f);
+
+	bool travelling;
+
+	void Awake()
+	{
+		// A second map, e.g. from a reloaded first scene, gives way to the one already kept.
+		if (GM != null && GM != this)
+		{
+			Destroy(gameObject);
+			return;
+		}
+		GM = this;
+		if (transform.parent == null)
+			DontDestroyOnLoad(gameObject);
+
+		// Without scene data the pins and the close button are built here.
+		if (GetComponentsInChildren<Location>(true).Length == 0)
+		{
+			for (int i = 0; i <= 38; i++)
+			{
+				string n = i == 0 ? "scene" : "scene" + i.ToString("00");
+				GameObject pin = AddChild(n, new Vector3(-3.5f + (i % 8), 2f - (i / 8), -0.1f));
+				pin.AddComponent<Location>().nameLevel = n;
+				pin.AddComponent<HintMap>().ready = true;
+			}
+		}
+		if (GetComponentInChildren<CloseMap>() == null)
+			AddChild("map_close", new Vector3(4.2f, 2.6f, -0.1f)).AddComponent<CloseMap>();
+
+		Open = false;
+		Opened = false;
+		transform.position = HidePosition;
+	}
+
+	GameObject AddChild(string n, Vector3 localPos)
+	{
+		GameObject g = new GameObject(n);
+		g.transform.parent = transform;
+		g.transform.localPosition = localPos;
+		g.AddComponent<SpriteRenderer>();
+		g.AddComponent<BoxCollider2D>();
+		return g;
+	}
+
+	/// <summary>
+	/// The location for a scene name, or null when the scene is no location (menu, minigames,
+	/// hidden-object scenes).
+	/// </summary>
+	public Location GetLocations(string sceneName)
+	{
+		foreach (Location l in GetComponentsInChildren<Location>(true))
+			if (l.nameLevel == sceneName)
+				return l;
+		return null;
+	}
+
+	/// <summary>
+	/// Makes the map button (OpenMap, on GUI_compas) shown and clickable once the map is taken.
+	/// </summary>
+	public void SetActive(bool state)
+	{
+		OpenMap om = FindObjectOfType<OpenMap>();
+		if (om == null)
+			return;
+		if (om.GetComponent<Collider2D>() != null)
+			om.GetComponent<Collider2D>().enabled = state;
+		if (om.GetComponent<SpriteRenderer>() != null)
+			om.GetComponent<SpriteRenderer>().enabled = state;
+	}
+
+	/// <summary>
+	/// Redraws the pins for the difficulty (no hint marks in Expert). States are left alone, since
+	/// this runs both before and after LoadMap.
+	/// </summary>
+	public void LoadModeMap()
+	{
+		foreach (Location l in GetComponentsInChildren<Location>(true))
+			l.Refresh();
+	}
+
+	/// <summary>
+	/// The player is trapped in this location: the map cannot be opened until ShowLocation. A
+	/// pending hint mark is kept.
+	/// </summary>
+	public void HideLocation(string sceneName)
+	{
+		Location l = GetLocations(sceneName);
+		if (l == null)
+			return;
+		if (l.CurState == Location.StateLocation.closeActive || l.CurState == Location.StateLocation.openActivate
+			|| l.CurState == Location.StateLocation.curLocActiv || l.CurState == Location.StateLocation.HideActiv)
+			l.CurState = Location.StateLocation.HideActiv;
+		else
+			l.CurState = Location.StateLocation.HideDiactiv;
+	}
+
+	/// <summary>
+	/// Frees the hidden location(s): the current one becomes curLoc*, any other open*, keeping the
+	/// hint mark.
+	/// </summary>
+	public void ShowLocation()
+	{
+		foreach (Location l in GetComponentsInChildren<Location>(true))
+		{
+			if (l.CurState == Location.StateLocation.HideActiv)
+				l.CurState = l == CurrentLocation ? Location.StateLocation.curLocActiv : Location.StateLocation.openActivate;
+			else if (l.CurState == Location.StateLocation.HideDiactiv)
+				l.CurState = l == CurrentLocation ? Location.StateLocation.curLocDiactiv : Location.StateLocation.openDiactivate;
+		}
+	}
+
+	/// <summary>
+	/// Travel from a map click: waits one frame so HintMap on the clicked pin still sees the
+	/// location being left, closes an open close-up, closes the map and loads the level.
+	/// </summary>
+	public IEnumerator Travel(Location target)
+	{
+		if (travelling)
+			yield break;
+		travelling = true;
+		yield return null;
+
+		// A close started meanwhile (e.g. the diary replaying its click) cancels the trip.
+		if (!Open || Opened)
+		{
+			travelling = false;
+			yield break;
+		}
+
+		if (GlobalConstant.currentOpenedKP != null && KP_action.currKP != null)
+			KP_action.currKP.KP_nowClose(GlobalConstant.currentOpenedKP);
+
+		CurrentLocation = target;
+		CloseMap.CloseEventClear += delegate
+		{
+			travelling = false;
+			if (CursorChange.Cursor != null)
+				CursorChange.Cursor.SC = CursorChange.StateCursor.Default;
+			Application.LoadLevel(target.nameLevel);
+		};
+		FindObjectOfType<CloseMap>().CloseM();
+	}
+}

@@ -155,7 +155,7 @@ namespace UnityEngine
 		static Dictionary<string, object> values;
 		public static string FilePath
 		{
-			get { return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "unity3d", "prefs.xml"); }
+			get { return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData, Environment.SpecialFolderOption.Create), "unity3d", "prefs.xml"); }
 		}
 		static Dictionary<string, object> Values
 		{

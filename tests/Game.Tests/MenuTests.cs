@@ -1,0 +1,19 @@
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+public class MenuTests
+{
+	[Fact]
+	public void FirstStartWithoutProfileOpensTheCreateBoxThenTheMenuShowsTheName()
+	{
+		Play.Start();
+		Assert.True(Play.Shows("Enter your name"));
+		Assert.Equal("MainMenu", Application.loadedLevelName);
+
+		Play.CreateProfile("Anna");
+		Assert.Equal("Anna", PlayerPrefs.GetString("User"));
+		Assert.Equal("Anna", GameObject.Find("NickName").GetComponent<TextMesh>().text);
+		Assert.False(Play.Shows("Enter your name"));
+	}
+}

@@ -1,0 +1,62 @@
+// Starts the game as the example does, in a fresh user folder, and reads what it shows.
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public static class Play
+{
+	/// <summary>A new user folder (PlayerPrefs and saves), then the main menu scene with focus.</summary>
+	public static void Start()
+	{
+		string home = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(home);
+		Environment.SetEnvironmentVariable("HOME", home);
+		Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(home, ".config"));
+		Directory.CreateDirectory(Path.Combine(home, ".config"));
+		Directory.SetCurrentDirectory(AppContext.BaseDirectory);
+		Host.Reset();
+		GlobalConstant.FirstStart = true;
+		Scenes.Register();
+		Host.Load("MainMenu");
+		Host.Focus(true);
+		Host.Wait(1f);
+	}
+
+	/// <summary>Starts with one profile already made through the create box.</summary>
+	public static void StartWithProfile(string name)
+	{
+		Start();
+		CreateProfile(name);
+	}
+
+	public static void CreateProfile(string name)
+	{
+		Host.Type(name);
+		Button("Ok");
+	}
+
+	public static void Button(string text)
+	{
+		Assert.True(Host.ClickButton(text), "no button " + text + " among: " + string.Join(" | ", Host.Texts()));
+		Host.Wait(0.5f);
+	}
+
+	public static void Click(string name)
+	{
+		GameObject go = GameObject.Find(name);
+		Assert.True(go != null, "no object " + name);
+		Host.Click(go);
+		Host.Wait(0.5f);
+	}
+
+	public static bool Shows(string text) { return Host.Texts().Contains(text); }
+
+	public static string SaveFile(string profile)
+	{
+		return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "GarraRen", "Weeping Skies", "save", profile + ".ws");
+	}
+}

@@ -5,7 +5,7 @@ using System;
 using System.Reflection;
 using UnityEngine;
 
-public static class Scenes
+public static partial class Scenes
 {
 	/// <summary>Registers every scene this host can build.</summary>
 	public static void Register()
@@ -175,11 +175,13 @@ public static class Scenes
 		Persistent();
 		Make("logo", null, new Vector3(0, 0, -1), typeof(SpriteRenderer), typeof(Logo));
 		string[] texts = { "play", "options", "cridits", "exit" };
+		string[] captions = { "Play", "Options", "Credits", "Exit" };
 		string[] buttons = { "btn_Play", "btn_Options", "btn_Credits", "btn_Exit" };
 		for (int i = 0; i < 4; i++)
 		{
-			Make(texts[i], null, new Vector3(0, 1.5f - i, 0), typeof(GUIText));
-			Blank(Make(buttons[i], null, new Vector3(0, 1.5f - i, 0), typeof(SpriteRenderer), typeof(BoxCollider2D)).AddComponent<MainMenuBtn>());
+			GameObject button = Make(buttons[i], null, new Vector3(0, 1.5f - i, 0), typeof(SpriteRenderer), typeof(BoxCollider2D));
+			Blank(button.AddComponent<MainMenuBtn>());
+			Make(texts[i], button.transform, typeof(GUIText)).GetComponent<GUIText>().text = captions[i];
 		}
 		Blank(Make("btn_Profile", null, new Vector3(-4, 2.5f, 0), typeof(SpriteRenderer), typeof(BoxCollider2D)).AddComponent<MainMenuBtn>());
 		Make("Welcome", null, new Vector3(-4, 3, 0), typeof(TextMesh));

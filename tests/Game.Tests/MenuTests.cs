@@ -17,3 +17,14 @@ public class MenuTests
 		Assert.False(Play.Shows("Enter your name"));
 	}
 }
+
+public class ResumeTests
+{
+	[Fact]
+	public void PlayOnAProfileWithASavedSceneLoadsThatScene()
+	{
+		Play.ResumeIn("Bob", "scene");
+		Assert.NotNull(GameObject.Find("Background").GetComponent<LoadScenes>());
+		Assert.True(GameObject.Find("Menu") != null);
+	}
+}

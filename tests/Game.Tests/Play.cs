@@ -33,6 +33,20 @@ public static class Play
 		CreateProfile(name);
 	}
 
+	/// <summary>
+	/// A profile whose save says it left the game in that scene; Play on the main menu resumes there
+	/// (the scene's builder must be registered).
+	/// </summary>
+	public static void ResumeIn(string profile, string scene)
+	{
+		StartWithProfile(profile);
+		CoreGame.SaveProfile.CreateAccountSave(profile);
+		CoreGame.SaveProfile.SaveCurrentScenes(scene);
+		Click("btn_Play");
+		Host.Wait(2f);
+		Assert.Equal(scene, Application.loadedLevelName);
+	}
+
 	public static void CreateProfile(string name)
 	{
 		Host.Type(name);

@@ -37,9 +37,10 @@ public static class Play
 	/// A profile whose save says it left the game in that scene; Play on the main menu resumes there
 	/// (the scene's builder must be registered).
 	/// </summary>
-	public static void ResumeIn(string profile, string scene)
+	public static void ResumeIn(string profile, string scene, Action build = null)
 	{
 		StartWithProfile(profile);
+		if (build != null) Host.RegisterScene(scene, build);
 		CoreGame.SaveProfile.CreateAccountSave(profile);
 		CoreGame.SaveProfile.SaveCurrentScenes(scene);
 		Click("btn_Play");

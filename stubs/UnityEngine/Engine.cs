@@ -243,7 +243,17 @@ namespace UnityEngine
 			Type stored = TypeOf(file);
 			if (asked == null || asked == typeof(Object)) asked = stored;
 			Object o;
-			if (asked == typeof(GameObject)) o = new GameObject(name, true);
+			if (asked == typeof(GameObject))
+			{
+				// A prefab file names its components, one type a line (e.g. UnityEngine.AudioSource).
+				GameObject g = new GameObject(name, true);
+				foreach (string line in File.ReadAllLines(file))
+				{
+					Type c = line.Trim() == "" ? null : Runtime.FindType(line.Trim());
+					if (c != null) g.Add(c);
+				}
+				o = g;
+			}
 			else if (asked == typeof(Sprite)) { Texture2D t = new Texture2D(100, 100); t.name = name; o = Sprite.Create(t, new Rect(0, 0, 100, 100), new Vector2(0.5f, 0.5f)); }
 			else if (asked == typeof(TextAsset)) o = new TextAsset(File.ReadAllText(file));
 			else if (typeof(Object).IsAssignableFrom(asked) && !asked.IsAbstract && !typeof(Component).IsAssignableFrom(asked))

@@ -9,7 +9,7 @@ namespace UnityEngine
 {
 	public static class Host
 	{
-		static GameObject clickTarget;
+		static GameObject clickTarget, upTarget, hovered;
 		static bool clickPending;
 		static int clickButton;
 		static KeyCode key = KeyCode.None;
@@ -27,7 +27,7 @@ namespace UnityEngine
 			Gui.focusName = null;
 			GUI.skin = null;
 			Debug.Lines.Clear();
-			clickTarget = null; clickPending = false; key = KeyCode.None; typed = "";
+			clickTarget = null; upTarget = null; hovered = null; clickPending = false; key = KeyCode.None; typed = "";
 		}
 
 		/// <summary>The builder creates the scene's objects when the level of that name loads.</summary>
@@ -57,14 +57,25 @@ namespace UnityEngine
 			try
 			{
 				Runtime.RunStarts();
+				// The button comes up a frame after it went down, as a player's click does.
+				GameObject up = upTarget;
+				upTarget = null;
+				if (up != null && up.activeInHierarchy)
+				{
+					Send(up, "OnMouseUp");
+					Send(up, "OnMouseUpAsButton");
+				}
+				// A click elsewhere moved the mouse off the object it stood on.
+				if (hasClick && hovered != null) Send(hovered, "OnMouseExit");
+				if (hasClick) hovered = null;
 				if (target != null && target.activeInHierarchy && Clickable(target))
 				{
 					Send(target, "OnMouseEnter");
+					hovered = target;
 					if (Input.buttonDown == 0)
 					{
 						Send(target, "OnMouseDown");
-						Send(target, "OnMouseUp");
-						Send(target, "OnMouseUpAsButton");
+						upTarget = target;
 					}
 				}
 				Runtime.Update();
@@ -107,13 +118,14 @@ namespace UnityEngine
 			while (Time.unscaledTime < end - 1e-4f) Frame();
 		}
 
-		/// <summary>Clicks the object in the next frame (it needs an enabled collider); the mouse stands on it.</summary>
+		/// <summary>Clicks the object (it needs an enabled collider): down in the next frame, up in the one after; the mouse stands on it.</summary>
 		public static void Click(GameObject go) { Click(go, 0); }
 		public static void Click(GameObject go, int button)
 		{
 			Input.mouse = ScreenPointOf(go);
 			clickTarget = go; clickPending = true; clickButton = button;
 			Frame();
+			if (upTarget != null) Frame();
 		}
 		static Vector3 ScreenPointOf(GameObject go)
 		{
@@ -135,7 +147,16 @@ namespace UnityEngine
 			Input.mouse = cam != null ? cam.WorldToScreenPoint(world) : Vector3.zero;
 			clickTarget = hit; clickPending = true; clickButton = 0;
 			Frame();
+			if (upTarget != null) Frame();
 			return hit;
+		}
+
+		/// <summary>Moves the mouse onto the world point without clicking and runs a frame (the loupe follows it).</summary>
+		public static void MoveMouse(Vector3 world)
+		{
+			Camera cam = Camera.main;
+			Input.mouse = cam != null ? cam.WorldToScreenPoint(world) : Vector3.zero;
+			Frame();
 		}
 
 		/// <summary>Clicks the screen at a GUI point (y down from the top).</summary>

@@ -116,6 +116,10 @@ namespace UnityEngine
 		internal Component Add(Type t)
 		{
 			Component c = (Component)Activator.CreateInstance(t, true);
+			// Unity's serializer gives a script's serialized string fields "" rather than null.
+			if (c is MonoBehaviour)
+				foreach (System.Reflection.FieldInfo f in t.GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance))
+					if (f.FieldType == typeof(string) && !f.IsInitOnly && !f.IsNotSerialized && f.GetValue(c) == null) f.SetValue(c, "");
 			c.go = this;
 			components.Add(c);
 			return c;

@@ -103,7 +103,7 @@ public class Profile
                 {
                     // A missing save file or folder is ignored; the profile keys are still
                     // removed.
-                    System.IO.File.Delete(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments) + "/GarraRen/Weeping Skies/save/" + name + ".ws");
+                    System.IO.File.Delete(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "/GarraRen/Weeping Skies/save/" + name + ".ws");
                 }
                 catch { }
 
@@ -149,15 +149,15 @@ public class Profile
     {
         // File.Exists is false for a directory, so this branch runs every time. Creating an
         // existing directory does not fail.
-        if (!System.IO.File.Exists(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments) + "/GarraRen"))
+        if (!System.IO.File.Exists(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "/GarraRen"))
         {
-            System.IO.DirectoryInfo di = new System.IO.DirectoryInfo(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments) + "/GarraRen");
+            System.IO.DirectoryInfo di = new System.IO.DirectoryInfo(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "/GarraRen");
             di.Create();
-            System.IO.DirectoryInfo di2 = new System.IO.DirectoryInfo(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments) + "/GarraRen/Weeping Skies");
+            System.IO.DirectoryInfo di2 = new System.IO.DirectoryInfo(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "/GarraRen/Weeping Skies");
             di2.Create();
         }
 
-        var p = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments) + "/GarraRen/Weeping Skies";
+        var p = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "/GarraRen/Weeping Skies";
 
         System.IO.DirectoryInfo di1 = new System.IO.DirectoryInfo(p + "/save");
         di1.Create();

@@ -17,6 +17,12 @@ public static class Play
 		Environment.SetEnvironmentVariable("HOME", home);
 		Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(home, ".config"));
 		Directory.CreateDirectory(Path.Combine(home, ".config"));
+		Launch();
+	}
+
+	/// <summary>Starts the game again in the same user folder, as a new launch of the program.</summary>
+	public static void Launch()
+	{
 		Directory.SetCurrentDirectory(AppContext.BaseDirectory);
 		Host.Reset();
 		GlobalConstant.FirstStart = true;

@@ -16,11 +16,16 @@ public class GameOnCamera09 : MainGame
     /// </summary>
     public static GameOnCamera09 GC { get { return gc; } set { gc = value; gc.LoadResources(); } }
 
+    // Set in Awake, as LoadGame's OnLevelWasLoaded uses it before Start.
+    void Awake()
+    {
+        GC = this;
+    }
+
     protected override void Start()
     {
         textGame = CoreGame.WRX.GetStringByID("Game_9");
         base.Start();
-        GC = this;
 
         // The GUI is laid out for a 1366x768 reference screen; at 1920x1080 the scale is about
         // 1.41 by 1.41.
@@ -168,8 +173,8 @@ public class GameOnCamera09 : MainGame
         GameObject.Find("FullBlock").GetComponent<Collider2D>().enabled = false;
         AnimatorEdit.OnClicked -= Z2;
         GameObject.Find("i21mi_fang").GetComponent<Collider2D>().enabled = true;
-        // Only this component is removed; the GameObject stays.
-        Destroy(this);
+        // The component stays until PreviusSceneGame removes it on the way back: its fade needs
+        // a MainGame on the camera.
     }
  
 }

@@ -64,11 +64,16 @@ public class Game_04: MainGame
 			}
 		}
 
+		// Set in Awake, as LoadGame's OnLevelWasLoaded uses it before Start.
+		void Awake ()
+		{
+				Game = this;
+		}
+
 		protected override void Start ()
 		{
 				textGame = CoreGame.WRX.GetStringByID("Game_4");
 				base.Start ();
-				Game = this;
 				// Layout is authored for 1366x768; at 1920x1080 the scale is about 1.405 x 1.406.
 				scale.x = Screen.width / 1366.0f;
 				scale.y = Screen.height / 768.0f;

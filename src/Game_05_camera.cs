@@ -15,6 +15,12 @@ public class Game_05_camera : MainGame
 		public AudioClip soundDown;
 
 
+		// Set in Awake, as LoadGame's OnLevelWasLoaded uses it before Start.
+		void Awake ()
+		{
+				GC = this;
+		}
+
 		protected override void Start ()
 		{
 				// Statics outlive scene reloads, so they are reset here before the game starts
@@ -24,7 +30,6 @@ public class Game_05_camera : MainGame
 				part = 16;
 				textGame = CoreGame.WRX.GetStringByID("Game_5");
 				base.Start ();
-				GC = this;
 				part = 16;
 				scale.x = Screen.width / 1366.0f;
 				scale.y = Screen.height / 768.0f;

@@ -30,13 +30,18 @@ public class Game_camera_02 : MainGame {
 	/// </summary>
 	public static bool Move = false;
 
+	// Set in Awake, as LoadGame's OnLevelWasLoaded uses it before Start.
+	void Awake ()
+	{
+		GC = this;
+	}
+
 	protected override void Start ()
 	{
 		Move = false;
 		target1 = null;
 		target2 = null;
 		base.Start ();
-		GC = this;
 		textGame = CoreGame.WRX.GetStringByID("Game_2");
 		StartCoroutine("LoadLevel");
 		scale.x = Screen.width / 1366f;

@@ -75,7 +75,7 @@ public class HogSeif : MonoBehaviour {
             yield return new WaitForSeconds(0.5f);
             GameObject.Find("FullBlock").GetComponent<Collider2D>().enabled = false;
             CoreGame.SaveProfile.SaveXML(name, WriteAndReadXML.Parametrs.EnabledOff, "First_" + Application.loadedLevelName);
-            CoreGame.SaveProfile.SaveXML(name, WriteAndReadXML.Parametrs.EnabledOff, "Second" + Application.loadedLevelName);
+            CoreGame.SaveProfile.SaveXML(name, WriteAndReadXML.Parametrs.EnabledOff, "Second_" + Application.loadedLevelName);
             // The lock hides itself after handing off to the open action, so no further digits are
             // taken.
             GameObject.Find("OpenSeif").GetComponent<ActionHog>().OnMouseDown();

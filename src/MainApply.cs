@@ -166,7 +166,7 @@ public class MainApply : Apply{
             }
             else
             {
-                CoreGame.SaveProfile.SaveXML(f.name, f.Param.ToString(), f.nameScenes);
+                CoreGame.SaveProfile.SaveXML(f.name, ReturnParam((int)f.Param), f.nameScenes);
             }
         }
        

@@ -37,7 +37,7 @@ public class MassApply : apply {
 			CoreGame.SaveProfile.SaveXML(this.name, WriteAndReadXML.Parametrs.ColliderOff, Camera.main.GetComponent<GUIHog>().Type_HOG +"_"+ Application.loadedLevelName);
 			
 			GameObject.Find("FullBlock").GetComponent<Collider2D>().enabled = true;
-			CoreGame.SaveProfile.SaveParam(this.name, "ApplyItem", "State", this.State, Camera.main.GetComponent<GUIHog>().Type_HOG +"_"+ Application.loadedLevelName);
+			CoreGame.SaveProfile.SaveParam(this.name, "MassApply", "State", this.State, Camera.main.GetComponent<GUIHog>().Type_HOG +"_"+ Application.loadedLevelName);
 			
 			AnimatorEdit.OnClicked += new AnimatorEdit.Click(delegate{
 				GameObject.Find("FullBlock").GetComponent<Collider2D>().enabled = false;

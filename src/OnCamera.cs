@@ -29,6 +29,12 @@ public class OnCamera : MainGame
 
   public static Transform target1 = null;
 
+  // Set in Awake, as LoadGame's OnLevelWasLoaded uses it before Start.
+  void Awake()
+  {
+    OC = this;
+  }
+
   protected override void Start()
   {
     // Clear the leftover selection and flags before base.Start, so a reloaded scene does not begin
@@ -38,7 +44,6 @@ public class OnCamera : MainGame
     move = false;
     Complete = false;
     base.Start();
-    OC = this;
 
     textGame = CoreGame.WRX.GetStringByID("Game_1");
     StartCoroutine("LoadLevel");

@@ -31,7 +31,7 @@ public class GUIDialog
                 if (gift != null && TypeMove == string.Empty)
                     CoreGame.WPI.Open(gift, gift_Uncollect, gift_Collect, CurruntAllGifts);
 
-                if (gift != string.Empty && TypeMove == "loop")
+                if (!string.IsNullOrEmpty(gift) && TypeMove == "loop")
                 {
                     CoreGame.SaveProfile.SaveInventory(gift, 1, 1);
                     PickLoop.Open();
@@ -179,7 +179,7 @@ public class GUIDialog
         posFirstDialogMsg.y = h1;
         posSecondDialogMsg.y = h2;
 
-        // An empty Gift keeps the gift from an earlier dialogue.
+        // An empty Gift leaves the dialogue without one (Close clears the last gift).
         if (Gift != string.Empty)
             gift = Gift;
         TypeMove = line;
@@ -206,8 +206,9 @@ public class GUIDialog
     public void Close()
     {
         // The blocker is lifted here only when there is no gift.
-        if (gift == string.Empty)
+        if (string.IsNullOrEmpty(gift))
             CoreGame.LocingOff("Blockirator");
+        gift = null;
         // Saves the dialogue name for the loaded scene.
         CoreGame.SaveProfile.SaveXML(name, Application.loadedLevelName);
         this.ShowWindow = false;

@@ -21,8 +21,8 @@ public class StartTutorial :  MainTutorial {
 	}
 
   protected override void OnGUI() {
-    // Shown only while the diary mode is active and tutorials are still enabled.
-    if (ShowTutorial && BaseDiary.BD.open && GlobalConstant.Tutorial){
+    // Shown until answered, while tutorials are enabled.
+    if (ShowTutorial && GlobalConstant.Tutorial){
       GUI.depth = 15;
       // Both axes use width so the panel keeps its aspect; at 1366 pixels wide the scale is 1.
       scale.x = Screen.width /1366f;

@@ -21,6 +21,8 @@ public class Camera_13 : MainGame {
     }
 
     protected override void Start() {
+        // A move cut short by leaving the game would otherwise block every clamp on return.
+        Clamp.Move = false;
         textGame = CoreGame.WRX.GetStringByID("Game_12");
         base.Start();
         GC = this;

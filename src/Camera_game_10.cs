@@ -21,6 +21,8 @@ public class Camera_game_10 : MainGame
 
     protected override void Start()
     {
+        // A move cut short by leaving the game would otherwise block every selection on return.
+        MainTower.Move = false;
         textGame = CoreGame.WRX.GetStringByID("Game_10");
         base.Start();
         GC = this;

@@ -173,8 +173,8 @@ public class GameOnCamera09 : MainGame
         GameObject.Find("FullBlock").GetComponent<Collider2D>().enabled = false;
         AnimatorEdit.OnClicked -= Z2;
         GameObject.Find("i21mi_fang").GetComponent<Collider2D>().enabled = true;
-        // The component stays until PreviusSceneGame removes it on the way back: its fade needs
-        // a MainGame on the camera.
+        // Only this component is removed; the GameObject stays.
+        Destroy(this);
     }
  
 }

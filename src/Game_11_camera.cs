@@ -75,9 +75,8 @@ public class Game_11_camera : MainGame {
 
     private void Update() {
 
-        // A right click acts like clicking the selected slot again, which clears the selection;
-        // that is only done when PartTower.PT exists.
-        if (Input.GetMouseButtonDown(1) && PartTower.PT != null) {
+        // A right click acts like clicking the selected slot again, which clears the selection.
+        if (Input.GetMouseButtonDown(1) && WS_Slot.currentWS != null) {
             WS_Slot.currentWS.OnMouseDown();
         }
         if (GameConfig.Cheats && Input.GetKeyDown("p") && GlobalConstant.Game_10 && HintActive && !completeGame) {

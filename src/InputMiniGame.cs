@@ -16,6 +16,6 @@ public class InputMiniGame : MonoBehaviour
         onCam.nameMain = this.MainObject;
         onCam.Count = this.CountPartImage;
         // Names the component for PreviousScenes to remove later.
-        GameObject.Find("Inventory").GetComponent<PreviousScenes>().RemoveComp = "OnCamera";
+        GameObject.Find("Previus").GetComponent<PreviousScenes>().RemoveComp = "OnCamera";
     }
 }

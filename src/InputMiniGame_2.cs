@@ -9,6 +9,6 @@ public class InputMiniGame_2 : MonoBehaviour {
 	{
 		Application.LoadLevel("MI_2");
 		Camera.main.gameObject.AddComponent<Game_camera_02>();
-		GameObject.Find("Inventory").GetComponent<PreviousScenes>().RemoveComp = "Game_camera_02";
+		GameObject.Find("Previus").GetComponent<PreviousScenes>().RemoveComp = "Game_camera_02";
 	}
 }

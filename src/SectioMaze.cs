@@ -14,7 +14,7 @@ public class SectioMaze : MonoBehaviour
     public SectioMaze Back;
 
     /// <summary>
-    /// Static and refilled by every section's Start, so the list holds one entry per arrow in the
+    /// Static and refilled by every section's Awake, so the list holds one entry per arrow in the
     /// order Left, Right, Top, Back.
     /// </summary>
     private static List<GameObject> arrows = new List<GameObject>();
@@ -24,7 +24,7 @@ public class SectioMaze : MonoBehaviour
 
     public static SectioMaze sectionMaze;
 
-    void Start()
+    void Awake()
     {
         arrows.Clear();
         arrows.Add(GameObject.Find("arrowLeft"));
@@ -88,7 +88,7 @@ public class SectioMaze : MonoBehaviour
     
     public void CompleteGame()
     {
-        // Clearing the shared list means arrows cannot be toggled until the sections run Start
+        // Clearing the shared list means arrows cannot be toggled until the sections run Awake
         // again.
         arrows.Clear();
         Game_08.GM.completeGame = true;
@@ -106,6 +106,8 @@ public class SectioMaze : MonoBehaviour
         ao.FinishAnim += () =>
         {
             GameObject.Find("FullBlock").GetComponent<Collider2D>().enabled = false;
+            // The maze leaves without PreviusSceneGame, so its controller is taken off the camera here.
+            Destroy(Game_08.GM);
             Application.LoadLevel("scene21");
         };
         ao.PlayAnimation("win_start");

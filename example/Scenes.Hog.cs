@@ -83,22 +83,7 @@ public static partial class Scenes
 	/// </summary>
 	public static void Hog01()
 	{
-		GameObject background = Make("Background", null, new Vector3(0, 0, 10), typeof(SpriteRenderer), typeof(AudioSource));
-		background.tag = "Music_Snd";
-		background.AddComponent<HOG_STARTER>().PreviousScenes = "scene_hog";
-		Make("Blockirator", null, new Vector3(0, 0, 2), typeof(SpriteRenderer), typeof(PolygonCollider2D)).GetComponent<Collider2D>().enabled = false;
-		Make("Previus", null, new Vector3(0, -3, 1), typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(PreviousScenes));
-		GameObject block = Make("BlockComplex", null, new Vector3(0, 0, 1.5f), typeof(BoxCollider2D));
-		block.GetComponent<Collider2D>().enabled = false;
-
-		GameObject panel = Make("inventory_hog", null, new Vector3(0, -3.3f, 5), typeof(SpriteRenderer), typeof(BoxCollider2D));
-		for (int i = 1; i <= 9; i++)
-		{
-			Vector3 at = new Vector3(-4.8f + (i - 1) % 3 * 3.2f, 0.4f - (i - 1) / 3 * 0.4f, 0);
-			Make("p_" + i, panel.transform, at);
-			Make("pos_" + i, panel.transform, at, typeof(GUIText));
-			Make("pos_" + i + "_t", panel.transform, at, typeof(GUIText));
-		}
+		GameObject block = HogScene("scene_hog");
 
 		HogPick("h_1_2", "h_1_2", null, new Vector3(-3, 1, 0), true).gameObject.tag = "HOG_First";
 

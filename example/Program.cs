@@ -1,7 +1,8 @@
 // The start: a console host doing the engine's part. It loads the main menu scene, sends the window's
 // focus, runs frames and reads the player's input, one command a line:
 //   click NAME       click the scene object of that name
-//   button TEXT      click the GUI button drawn with that text
+//   button TEXT      click the GUI button drawn with that text (the text as it is, spaces kept)
+//   at X Y           click the screen at that GUI point (pixels from the top left), e.g. a bar
 //   key KEY          press a key (Return, Escape, P, ...)
 //   type TEXT        type text into the focused field
 //   wait SECONDS     let game time pass
@@ -9,6 +10,7 @@
 // After each command it prints the loaded level and the texts on the screen (the GUI's, the message
 // bar's among them, then the scene's text objects).
 using System;
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 
@@ -27,11 +29,12 @@ public static class Program
 		string line;
 		while (!Host.Quitting && (line = Console.ReadLine()) != null)
 		{
-			line = line.Trim();
-			if (line == "" || line.StartsWith("#")) continue;
+			line = line.TrimEnd('\r', '\n');
+			if (line.Trim() == "" || line.StartsWith("#")) continue;
 			int sp = line.IndexOf(' ');
-			string cmd = sp < 0 ? line : line.Substring(0, sp);
-			string arg = sp < 0 ? "" : line.Substring(sp + 1).Trim();
+			string cmd = sp < 0 ? line.Trim() : line.Substring(0, sp);
+			string raw = sp < 0 ? "" : line.Substring(sp + 1);
+			string arg = raw.Trim();
 			switch (cmd)
 			{
 				case "click":
@@ -40,7 +43,11 @@ public static class Program
 					Host.Click(go);
 					break;
 				case "button":
-					if (!Host.ClickButton(arg)) { Console.WriteLine("no button " + arg); continue; }
+					if (!Host.ClickButton(raw)) { Console.WriteLine("no button " + raw); continue; }
+					break;
+				case "at":
+					string[] xy = arg.Split(' ');
+					Host.ClickScreen(new Vector2(float.Parse(xy[0], CultureInfo.InvariantCulture), float.Parse(xy[1], CultureInfo.InvariantCulture)));
 					break;
 				case "key":
 					KeyCode k;
@@ -48,9 +55,9 @@ public static class Program
 					Host.PressKey(k);
 					break;
 				case "type": Host.Type(arg); break;
-				case "wait": Host.Wait(float.Parse(arg, System.Globalization.CultureInfo.InvariantCulture)); break;
+				case "wait": Host.Wait(float.Parse(arg, CultureInfo.InvariantCulture)); break;
 				case "quit": return;
-				default: Console.WriteLine("commands: click NAME, button TEXT, key KEY, type TEXT, wait SECONDS, quit"); continue;
+				default: Console.WriteLine("commands: click NAME, button TEXT, at X Y, key KEY, type TEXT, wait SECONDS, quit"); continue;
 			}
 			Host.Wait(0.5f);
 			Show();

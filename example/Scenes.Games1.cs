@@ -17,6 +17,11 @@ public static partial class Scenes
 		Host.RegisterScene("MI_4_10", MiniGame4);
 		Host.RegisterScene("MI_5_14", MiniGame5);
 		Host.RegisterScene("MI_6_16", MiniGame6);
+		Host.RegisterScene("scene02", Entry02);
+		Host.RegisterScene("scene03", Entry03);
+		Host.RegisterScene("scene08", Entry08);
+		Host.RegisterScene("scene10", Entry10);
+		Host.RegisterScene("scene12", Entry12);
 	}
 
 	/// <summary>An inventory sprite, as an inspector field references it.</summary>
@@ -129,7 +134,7 @@ public static partial class Scenes
 		EntryZone("MI_5_14", "Game_05_camera");
 		Make("zona_bog2", null, new Vector3(1, -2, 0), typeof(BoxCollider2D));
 		Hidden("zona_bog3", null, new Vector3(1, -2, 0.1f), typeof(BoxCollider2D));
-		Hidden("zona_dialog2", null, new Vector3(-2, 0, 0), typeof(BoxCollider2D));
+		Hidden("zona_dialog2", null, new Vector3(-2, 0, 0), typeof(BoxCollider2D), typeof(EventPick));
 	}
 
 	/// <summary>scene16: the tiled floor's zone; the barrel close-up and the pipe come with the win.</summary>
@@ -137,7 +142,8 @@ public static partial class Scenes
 	{
 		EntryZone("MI_6_16", "Game_06_camera");
 		Hidden("zone_KP_bochka", null, new Vector3(-2, 1, 0), typeof(BoxCollider2D), typeof(HintInScene));
-		Hidden("i16_truba", null, new Vector3(2, -1, 0), typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(HintInScene));
+		Hidden("i16_truba", null, new Vector3(2, -1, 0), typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(HintInScene))
+			.AddComponent<PickItem>().icoObject = Resources.Load<Texture2D>("GUI_materials/ico_truba");
 	}
 
 	/// <summary>

@@ -51,6 +51,7 @@ public static partial class Scenes
 	{
 		Location("scene05", () =>
 		{
+			Game3Entry();
 			Pickup("i06_doorkey", "ico_doorkey", new Vector3(-3, -1, 0));
 			Pickup("i06_dragon", "ico_dragon", new Vector3(3, -1, 0));
 

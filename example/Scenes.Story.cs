@@ -89,6 +89,7 @@ public static partial class Scenes
 		Location("scene13", delegate
 		{
 			Story.DialogBlock();
+			Game5Entry();
 			GameObject.Find("Background").AddComponent<Events_14>();
 			Make("ciganka", null, new Vector3(-2, 0, 0.5f), typeof(SpriteRenderer), typeof(Animator));
 			GameObject talk = Make("zona_dialog1", null, new Vector3(-2, 0, 0), typeof(SpriteRenderer), typeof(BoxCollider2D));
@@ -130,6 +131,7 @@ public static partial class Scenes
 	{
 		Location("scene15", delegate
 		{
+			Game6Entry();
 			GameObject.Find("Background").AddComponent<Events_16>();
 			GameObject book = Make("zone_book", null, new Vector3(-2, 0, 0), typeof(BoxCollider2D), typeof(Perexod));
 			book.GetComponent<Perexod>().scenesName = "book16";

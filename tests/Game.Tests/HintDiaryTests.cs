@@ -10,7 +10,6 @@ public class HintDiaryTests
 {
 	static XElement Save() { return XDocument.Load(Play.SaveFile("Hana")).Root; }
 	static string Message() { return Camera.main.GetComponent<Message_script>()._setMes; }
-	static void NoExceptions() { Assert.DoesNotContain(Debug.Lines, l => l.StartsWith("Exception")); }
 	static Vector3 At(string name) { return GameObject.Find(name).transform.position; }
 
 	/// <summary>
@@ -58,7 +57,7 @@ public class HintDiaryTests
 		Assert.Equal("openActivate", (string)Save().Element("Map").Element("scene15"));
 		Host.Click(hourglass);
 		Assert.Equal(At("zone_15"), HintLands());
-		NoExceptions();
+		Play.NoExceptions();
 	}
 
 	[Fact]
@@ -71,7 +70,7 @@ public class HintDiaryTests
 		Assert.True(GlobalMap.GM.Open);
 		Assert.Equal(At("scene04"), HintLands() + new Vector3(0, 0, At("scene04").z));
 		Assert.Equal("curLocDiactiv", (string)Save().Element("Map").Element("scene13"));
-		NoExceptions();
+		Play.NoExceptions();
 	}
 
 	[Fact]
@@ -82,7 +81,7 @@ public class HintDiaryTests
 		Assert.Null(GameObject.Find("mover_Inv(Clone)"));
 		Assert.Equal("No hints in Expert mode", Message());
 		Assert.Equal("1", (string)Save().Element("Panel").Element("HintProgres"));
-		NoExceptions();
+		Play.NoExceptions();
 	}
 
 	[Fact]
@@ -105,7 +104,7 @@ public class HintDiaryTests
 		Assert.Equal("HINT", (string)Save().Element("scenes_scene15").Element("s15_hidden").Attribute("Tag"));
 		Assert.Equal("True", (string)Save().Element("scenaHint_scene15").Element("s15_hidden").Attribute("State"));
 		Assert.True(GameObject.Find("GUI_loupe").GetComponent<SpriteRenderer>().enabled);
-		NoExceptions();
+		Play.NoExceptions();
 	}
 
 	[Fact]
@@ -136,7 +135,7 @@ public class HintDiaryTests
 		TextMesh page = GameObject.Find("page1").GetComponentInChildren<TextMesh>();
 		Assert.True(page.GetComponent<MeshRenderer>().enabled);
 		Assert.Contains("I have found the diary.", page.text);
-		NoExceptions();
+		Play.NoExceptions();
 	}
 
 	[Fact]
@@ -155,7 +154,7 @@ public class HintDiaryTests
 		Assert.False(Play.Shows("Pick up the diary from the table."));
 		Assert.Equal(0, PlayerPrefs.GetInt("Hana_Tutor"));
 		Assert.Equal("Delete", (string)Save().Element("scenes_scene15").Element("Tutorial_2"));
-		NoExceptions();
+		Play.NoExceptions();
 	}
 
 	[Fact]
@@ -170,7 +169,7 @@ public class HintDiaryTests
 		Play.Click("ie_15_card");
 		Host.Wait(1f);
 		Assert.Equal(new Vector3(30, 30, 0), At("ie_15_card"));
-		NoExceptions();
+		Play.NoExceptions();
 	}
 
 	[Fact]

@@ -7,7 +7,6 @@ public class HogAndDialogTests
 {
 	static bool On(string name) { return GameObject.Find(name).GetComponent<Collider2D>().enabled; }
 	static string Slot1() { return GameObject.Find("Slot_1").GetComponent<SpriteRenderer>().sprite.name; }
-	static void NoExceptions() { Assert.DoesNotContain(Debug.Lines, l => l.StartsWith("Exception")); }
 
 	[Fact]
 	public void FindingEveryThingInAHiddenObjectSceneBringsTheRewardBackToTheLocation()
@@ -43,7 +42,7 @@ public class HogAndDialogTests
 		Assert.Contains("<ico_statuette allCount=\"1\" curCount=\"1\" />", save);
 		Assert.Contains("<zone_HOG>Second</zone_HOG>", save);
 		Assert.DoesNotContain("Text_Hog_", save);
-		NoExceptions();
+		Play.NoExceptions();
 	}
 
 	[Fact]
@@ -68,7 +67,7 @@ public class HogAndDialogTests
 		Assert.NotNull(GameObject.Find("h_coin_2"));
 		Assert.False(Play.Shows("Coins (2)"));
 		Assert.True(Play.Shows("Coins") && Play.Shows("Clock"));
-		NoExceptions();
+		Play.NoExceptions();
 	}
 
 	[Fact]
@@ -100,7 +99,7 @@ public class HogAndDialogTests
 		string save = File.ReadAllText(Play.SaveFile("Dina"));
 		Assert.Contains("<ico_letter allCount=\"1\" curCount=\"1\" />", save);
 		Assert.Contains("<zone_dialog_ruf1>Delete</zone_dialog_ruf1>", save);
-		NoExceptions();
+		Play.NoExceptions();
 	}
 
 	[Fact]
@@ -121,6 +120,6 @@ public class HogAndDialogTests
 		Assert.False(On("Blockirator"));
 		Assert.Null(CoreGame.WPI.item);
 		Assert.False(WindowIcons.WI.open);
-		NoExceptions();
+		Play.NoExceptions();
 	}
 }

@@ -10,7 +10,6 @@ public class InventoryTests
 	static Sprite Slot(int n) { return GameObject.Find("Slot_" + n).GetComponent<SpriteRenderer>().sprite; }
 	static bool Blocked() { return GameObject.Find("FullBlock").GetComponent<Collider2D>().enabled; }
 	static string Message() { return Camera.main.GetComponent<Message_script>()._setMes; }
-	static void NoExceptions() { Assert.DoesNotContain(Debug.Lines, l => l.StartsWith("Exception")); }
 
 	/// <summary>Picks the item and clicks the popup's Ok; the icon flies into its slot.</summary>
 	static void Pick(string item)
@@ -48,7 +47,7 @@ public class InventoryTests
 		XElement save = Save("Ann");
 		Assert.Equal(new[] { "ico_doorkey", "ico_dragon" }, save.Element("Inventory").Elements().Select(e => e.Name.LocalName));
 		Assert.Equal("Delete", (string)save.Element("scenes_scene06").Element("i06_dragon"));
-		NoExceptions();
+		Play.NoExceptions();
 	}
 
 	[Fact]
@@ -71,7 +70,7 @@ public class InventoryTests
 		Play.Click("Btn_Minus");
 		Play.Click("Btn_Minus");
 		Assert.Equal("ico_doorkey", Slot(1).name);
-		NoExceptions();
+		Play.NoExceptions();
 	}
 
 	[Fact]
@@ -95,7 +94,7 @@ public class InventoryTests
 		Play.Click("BtnLock");
 		Assert.True(GUI_Panel.gp.Lock);
 		Assert.Equal(0, PlayerPrefs.GetInt("Dan_Panel"));
-		NoExceptions();
+		Play.NoExceptions();
 	}
 
 	[Fact]
@@ -122,7 +121,7 @@ public class InventoryTests
 		Assert.Equal("Collider", (string)save.Element("scenes_scene06").Element("zone_basement"));
 		Assert.Equal("Delete", (string)save.Element("scenes_scene06").Element("zone_KP_door"));
 		Assert.Equal("openActivate", (string)save.Element("Map").Element("scene07"));
-		NoExceptions();
+		Play.NoExceptions();
 	}
 
 	[Fact]
@@ -151,7 +150,7 @@ public class InventoryTests
 		Assert.Equal(new[] { "ico_doorkey" }, save.Element("Inventory").Elements().Select(e => e.Name.LocalName));
 		Assert.Equal("Delete", (string)save.Element("scenes_scene06").Element("Apply_dragon"));
 		Assert.Equal("true", (string)save.Element("scenaParam_scene06").Element("zKP_altar").Attribute("_dragon"));
-		NoExceptions();
+		Play.NoExceptions();
 	}
 
 	[Fact]
@@ -177,7 +176,7 @@ public class InventoryTests
 		Assert.Empty(save.Element("Inventory").Elements());
 		Assert.Equal("true", (string)save.Element("scenaParam_scene22").Element("zKP_plita_close").Attribute("_malch"));
 		Assert.Equal("state_malaxit", (string)save.Element("scenes_animation_scene22").Element("malahit"));
-		NoExceptions();
+		Play.NoExceptions();
 	}
 
 	[Fact]
@@ -199,6 +198,6 @@ public class InventoryTests
 		Assert.False(GlobalConstant._KPopened);
 		Assert.Equal(new Vector3(10, 10, 10), GameObject.Find("KP_altar").transform.position);
 		Assert.False(GameObject.Find("Blockirator").GetComponent<Collider2D>().enabled);
-		NoExceptions();
+		Play.NoExceptions();
 	}
 }

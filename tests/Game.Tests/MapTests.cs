@@ -24,7 +24,7 @@ public class MapTests
 		Play.Click("GUI_compas");
 		Assert.True(GlobalMap.GM.Open);
 		Assert.True(GlobalMap.GM.GetLocations("scene").GetComponent<SpriteRenderer>().enabled);
-		Assert.Empty(Debug.Lines.Where(l => l.Contains("Exception")));
+		Play.NoExceptions();
 	}
 
 	[Fact]
@@ -52,6 +52,6 @@ public class MapTests
 		Host.Click(GlobalMap.GM.GetLocations("scene06").gameObject);
 		SceneStateTests.Until("scene06");
 		Assert.False(GlobalMap.GM.Open);
-		Assert.Empty(Debug.Lines.Where(l => l.Contains("Exception")));
+		Play.NoExceptions();
 	}
 }

@@ -56,7 +56,6 @@ public class MiniGameTests1
 	static float X(string name) { return GameObject.Find(name).transform.position.x; }
 	static float Y(string name) { return GameObject.Find(name).transform.position.y; }
 	static string Save(string profile) { return File.ReadAllText(Play.SaveFile(profile)); }
-	static string[] Errors() { return Debug.Lines.Where(l => l.Contains("Exception")).ToArray(); }
 
 	[Fact]
 	public void StripsAreSwappedIntoThePictureAndTheStudyKeepsItUncovered()
@@ -82,7 +81,7 @@ public class MiniGameTests1
 		Assert.Null(GameObject.Find("a02_mi_sloy1"));
 		Assert.Null(Camera.main.GetComponent<OnCamera>());
 		Assert.Contains("<Complete_Game>Collider</Complete_Game>", Save("Una"));
-		Assert.Empty(Errors());
+		Play.NoExceptions();
 	}
 
 	[Fact]
@@ -124,7 +123,7 @@ public class MiniGameTests1
 		Assert.Null(GameObject.Find("a03mi_closed"));
 		Assert.True(Shown("a03mi_open"));
 		Assert.True(Shown("a03_bymerang"));
-		Assert.Empty(Errors());
+		Play.NoExceptions();
 	}
 
 	/// <summary>
@@ -181,7 +180,7 @@ public class MiniGameTests1
 		Assert.True(Shown("a06_cherdak_door"));
 		Assert.True(Active("zone_08"));
 		Assert.Contains("<scene07>openActivate</scene07>", Save("Cid"));
-		Assert.Empty(Errors());
+		Play.NoExceptions();
 	}
 
 	[Fact]
@@ -205,7 +204,7 @@ public class MiniGameTests1
 		Assert.True(Active("zone_KP_tesla"));
 		Assert.Contains("<recovery>recovery</recovery>", Save("Dan"));
 		Assert.Null(Camera.main.GetComponent<Game_04>());
-		Assert.Empty(Errors());
+		Play.NoExceptions();
 	}
 
 	static void Drag(string piece, string place)
@@ -238,7 +237,7 @@ public class MiniGameTests1
 		Assert.Null(GameObject.Find("zona_bog2"));
 		Assert.True(Active("zona_bog3"));
 		Assert.Contains("<MI_result>plavaet_ie</MI_result>", Save("Eve"));
-		Assert.Empty(Errors());
+		Play.NoExceptions();
 	}
 
 	[Fact]
@@ -258,7 +257,7 @@ public class MiniGameTests1
 		Assert.True(Active("zone_KP_bochka"));
 		Assert.True(GameObject.Find("i16_truba").GetComponent<HintInScene>().State);
 		Assert.Null(Camera.main.GetComponent<Game_06_camera>());
-		Assert.Empty(Errors());
+		Play.NoExceptions();
 	}
 
 	[Fact]
@@ -272,7 +271,7 @@ public class MiniGameTests1
 		Assert.Equal("scene16", Application.loadedLevelName);
 		Assert.Null(GameObject.Find("zone_MI"));
 		Assert.Contains("<zone_KP_bochka>Collider</zone_KP_bochka>", Save("Gus"));
-		Assert.Empty(Errors());
+		Play.NoExceptions();
 	}
 
 	[Fact]
@@ -290,7 +289,7 @@ public class MiniGameTests1
 			Host.Wait(1.5f);
 			Assert.Equal("scene10", Application.loadedLevelName);
 			Assert.Null(GameObject.Find("zone_MI"));
-			Assert.Empty(Errors());
+			Play.NoExceptions();
 		}
 		finally
 		{
@@ -335,7 +334,7 @@ public class MiniGameTests1
 		string save = Save("Ivy");
 		Assert.Contains("<zone_KP_vaza State=\"False\" Script=\"OpenGameTeapot\" />", save);
 		Assert.Contains("<i08_teapot>Collider</i08_teapot>", save);
-		Assert.Empty(Errors());
+		Play.NoExceptions();
 	}
 
 	[Fact]
@@ -358,7 +357,7 @@ public class MiniGameTests1
 		string save = Save("Jay");
 		Assert.Contains("<ico_teapot_full allCount=\"1\" curCount=\"1\" />", save);
 		Assert.Contains("<bochka>anim_bochka_otkrita</bochka>", save);
-		Assert.Empty(Errors());
+		Play.NoExceptions();
 	}
 
 	[Fact]
@@ -381,7 +380,7 @@ public class MiniGameTests1
 		Host.Wait(1.5f);
 		Assert.Null(GameObject.Find("Safe"));
 		Assert.Contains("<Safe>EnabledOff</Safe>", Save("Jo"));
-		Assert.Empty(Errors());
+		Play.NoExceptions();
 	}
 
 	[Fact]
@@ -404,6 +403,6 @@ public class MiniGameTests1
 		Assert.True(Shown("hog1_state_seyf_knopki_green"));
 		Host.Wait(1f);
 		Assert.Null(GameObject.Find("seif"));
-		Assert.Empty(Errors());
+		Play.NoExceptions();
 	}
 }

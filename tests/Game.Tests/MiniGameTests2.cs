@@ -49,7 +49,6 @@ public class MiniGameTests2
 
 	static float Turn(string name) { return Mathf.DeltaAngle(0, GameObject.Find(name).transform.eulerAngles.z); }
 
-	static void NoErrors() { Assert.DoesNotContain(Debug.Lines, l => l.Contains("Exception")); }
 
 	/// <summary>The win's fanfare plays out and the game goes back through PreviusSceneGame.</summary>
 	static void BackIn(string scene, string controller)
@@ -85,7 +84,7 @@ public class MiniGameTests2
 		Assert.Contains("<zone_portal>Delete</zone_portal>", save);
 		Assert.Contains("<zone_20 State=\"True\" index=\"0\" Ready=\"True\" />", save);
 		Assert.Contains("<scene20>openActivate</scene20>", save);
-		NoErrors();
+		Play.NoExceptions();
 	}
 
 	[Fact]
@@ -108,7 +107,7 @@ public class MiniGameTests2
 		Assert.Contains("<zone_MI_maze>Delete</zone_MI_maze>", save);
 		Assert.Contains("<zone_21>Collider</zone_21>", save);
 		Assert.Contains("<scene21>openActivate</scene21>", save);
-		NoErrors();
+		Play.NoExceptions();
 	}
 
 	[Fact]
@@ -135,7 +134,7 @@ public class MiniGameTests2
 		Host.Wait(3f);
 		Assert.Equal("scene21", Application.loadedLevelName);
 		Assert.Contains("ico_fang", Save("Cid"));
-		NoErrors();
+		Play.NoExceptions();
 	}
 
 	[Fact]
@@ -162,7 +161,7 @@ public class MiniGameTests2
 		Assert.Contains("<i27_dollhand State=\"True\"", save);
 		Assert.Contains("<scene29>openActivate</scene29>", save);
 		Assert.True(Visible("a27_p1") && Visible("a27_p2") && Visible("a27_p3") && Visible("popugay1"));
-		NoErrors();
+		Play.NoExceptions();
 	}
 
 	[Fact]
@@ -196,7 +195,7 @@ public class MiniGameTests2
 		Assert.True(Visible("door_open"));
 		Assert.False(Visible("door_close"));
 		Assert.Contains("<scene33>openActivate</scene33>", Save("Eva"));
-		NoErrors();
+		Play.NoExceptions();
 	}
 
 	[Fact]
@@ -237,7 +236,7 @@ public class MiniGameTests2
 		BackIn("scene35", "Game_13_Camera");
 		Assert.Null(GameObject.Find("zone_MI"));
 		Assert.Contains("<zone_MI>Delete</zone_MI>", Save("Gil"));
-		NoErrors();
+		Play.NoExceptions();
 	}
 
 	[Fact]
@@ -265,7 +264,7 @@ public class MiniGameTests2
 		Host.Wait(1f);
 		Move("clamp_1", "hook_3");
 		Assert.Equal(new Vector3(1.5f, 1, 0.5f), GameObject.Find("end_1").transform.position);
-		NoErrors();
+		Play.NoExceptions();
 	}
 
 	[Fact]
@@ -281,7 +280,7 @@ public class MiniGameTests2
 		Assert.Contains("<zone_MI_maze State=\"False\" index=\"0\" Ready=\"False\" />", save);
 		Assert.Contains("<scene20>openDiactivate</scene20>", save);
 		Assert.Contains("<scene21>openActivate</scene21>", save);
-		NoErrors();
+		Play.NoExceptions();
 	}
 
 	[Fact]
@@ -300,7 +299,7 @@ public class MiniGameTests2
 			Assert.True(Visible("towers_done"));
 			BackIn("scene27", "Camera_game_10");
 			Assert.Contains("<scene29>openActivate</scene29>", Save("Ida"));
-			NoErrors();
+			Play.NoExceptions();
 		}
 		finally
 		{
@@ -340,7 +339,7 @@ public class MiniGameTests2
 		Assert.Contains("<scene06>openActivate</scene06>", save);
 		Assert.Contains("<i06_keypodval State=\"True\"", save);
 		Assert.Contains("<page11 numberPage=\"1\" State_1=\"True\"", save);
-		NoErrors();
+		Play.NoExceptions();
 	}
 
 	[Fact]
@@ -375,7 +374,7 @@ public class MiniGameTests2
 		string save = Save("Uma");
 		Assert.Contains("<ico_teleskop_linza allCount=\"1\" curCount=\"1\" />", save);
 		Assert.Contains("<zona_KP_theatre>Delete</zona_KP_theatre>", save);
-		NoErrors();
+		Play.NoExceptions();
 	}
 
 	[Fact]
@@ -395,7 +394,7 @@ public class MiniGameTests2
 		string save = Save("Val");
 		Assert.Contains("<i24_powder>SpriteOn</i24_powder>", save);
 		Assert.Contains("<box_4 State=\"false\" Script=\"MiniGame_Box\" />", save);
-		NoErrors();
+		Play.NoExceptions();
 	}
 
 	[Fact]
@@ -418,6 +417,6 @@ public class MiniGameTests2
 		Assert.Contains("<zona_bog1>Delete</zona_bog1>", save);
 		Assert.Contains("<dura>state_dira</dura>", save);
 		Assert.DoesNotContain("ico_potion", save);
-		NoErrors();
+		Play.NoExceptions();
 	}
 }

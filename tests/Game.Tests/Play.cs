@@ -74,6 +74,13 @@ public static class Play
 		Host.Wait(0.5f);
 	}
 
+	/// <summary>No script threw since the test began (the engine logs what scripts throw); shows the first that did.</summary>
+	public static void NoExceptions()
+	{
+		string e = Debug.Lines.FirstOrDefault(l => l.StartsWith("Exception"));
+		Assert.True(e == null, e);
+	}
+
 	public static bool Shows(string text) { return Host.Texts().Contains(text); }
 
 	public static string SaveFile(string profile)

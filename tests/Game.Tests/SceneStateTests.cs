@@ -28,7 +28,7 @@ public class SceneStateTests
 
 	static void NoExceptions()
 	{
-		Assert.Empty(Debug.Lines.Where(l => l.Contains("Exception")));
+		Play.NoExceptions();
 	}
 
 	/// <summary>The sword hung on the tapestry hook (MainApply), as scene01 must look from then on.</summary>

@@ -35,7 +35,6 @@ public class StoryTests
 
 	static XElement Save(string profile) { return XDocument.Load(Play.SaveFile(profile)).Root; }
 	static string[] Entries(XElement save, string section, string name) { return save.Element(section).Elements(name).Select(e => e.Value).ToArray(); }
-	static void NoExceptions() { Assert.DoesNotContain(Debug.Lines, l => l.StartsWith("Exception")); }
 
 	[Fact]
 	public void TheFirstSceneRunsFromTheIntroThroughVincentsTalksAndTheLoupeToTheStuckDoor()
@@ -80,7 +79,7 @@ public class StoryTests
 		Assert.NotNull(save.Element("Inventory").Element("interface_anim_lypa"));
 		Assert.NotNull(save.Element("Inventory").Element("Bratavan"));
 		Assert.Equal("1", save.Element("Panel").Element("HintProgres").Value);
-		NoExceptions();
+		Play.NoExceptions();
 	}
 
 	[Fact]
@@ -144,7 +143,7 @@ public class StoryTests
 		Assert.NotNull(save.Element("Diary").Element("page18"));
 		Assert.Equal("ciganka_smotrin_pryamo", save.Element("scenes_animation_scene14").Element("ciganka").Value);
 		Assert.NotNull(save.Element("Inventory").Element("ico_grib"));
-		NoExceptions();
+		Play.NoExceptions();
 	}
 
 	[Fact]
@@ -164,7 +163,7 @@ public class StoryTests
 		Assert.Null(GameObject.Find("zone_book"));
 		Assert.Null(GameObject.Find("myshket"));
 		Assert.NotNull(Save("Bo").Element("Inventory").Element("ico_pistol"));
-		NoExceptions();
+		Play.NoExceptions();
 	}
 
 	[Fact]
@@ -187,6 +186,6 @@ public class StoryTests
 		Play.Button("Ok");
 		Play.Click("btn_Play");
 		Assert.True(Play.Shows("You have finished the game. Play it again?"));
-		NoExceptions();
+		Play.NoExceptions();
 	}
 }

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using System.Collections.Generic;
 
 /// <summary>
 /// Close button of the global map (a child of the map). Fades the map out, parks it off-screen and
@@ -38,26 +37,7 @@ public class CloseMap : MonoBehaviour
 	IEnumerator HideMap()
 	{
 		GlobalMap gm = GlobalMap.GM;
-		var SR = new List<SpriteRenderer>();
-		foreach (SpriteRenderer sp in gm.GetComponentsInChildren<SpriteRenderer>())
-			if (sp.enabled)
-				SR.Add(sp);
-
-		SpriteRenderer back = null;
-		if (GameObject.Find("BlackPanel") != null)
-			back = GameObject.Find("BlackPanel").GetComponent<SpriteRenderer>();
-		float backAlpha = back != null ? back.color.a : 0f;
-
-		float i = 1;
-		while (i > 0)
-		{
-			i = Mathf.Max(0f, i - 2f * Time.deltaTime);
-			foreach (SpriteRenderer col in SR)
-				col.color = new Color(col.color.r, col.color.g, col.color.b, i);
-			if (back != null)
-				back.color = new Color(back.color.r, back.color.g, back.color.b, backAlpha * i);
-			yield return null;
-		}
+		yield return gm.StartCoroutine(gm.Fade(false, 2f));
 
 		// Moved out of view instead of deactivated, so FindObjectsOfType still finds the pins.
 		gm.transform.position = gm.HidePosition;

@@ -133,6 +133,38 @@ public class GlobalMap : MonoBehaviour
 	}
 
 	/// <summary>
+	/// Fades the map's shown sprites in (or out) and the backdrop "BlackPanel" up to 0.6 (or down
+	/// to clear), at speed per second, like the journal.
+	/// </summary>
+	public IEnumerator Fade(bool show, float speed)
+	{
+		var SR = new System.Collections.Generic.List<SpriteRenderer>();
+		foreach (SpriteRenderer sp in GetComponentsInChildren<SpriteRenderer>())
+			if (sp.enabled)
+				SR.Add(sp);
+
+		SpriteRenderer back = null;
+		if (GameObject.Find("BlackPanel") != null)
+		{
+			back = GameObject.Find("BlackPanel").GetComponent<SpriteRenderer>();
+			if (show)
+				back.enabled = true;
+		}
+		float backFrom = back != null ? back.color.a : 0f;
+
+		float i = 0;
+		while (i < 1)
+		{
+			i = Mathf.Min(1f, i + speed * Time.deltaTime);
+			foreach (SpriteRenderer col in SR)
+				col.color = new Color(col.color.r, col.color.g, col.color.b, show ? i : 1 - i);
+			if (back != null)
+				back.color = new Color(back.color.r, back.color.g, back.color.b, Mathf.Lerp(backFrom, show ? 0.6f : 0f, i));
+			yield return null;
+		}
+	}
+
+	/// <summary>
 	/// Travel from a map click: waits one frame so HintMap on the clicked pin still sees the
 	/// location being left, closes an open close-up, closes the map and loads the level.
 	/// </summary>

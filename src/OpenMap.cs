@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using System.Collections.Generic;
 
 /// <summary>
 /// The map button (GUI_compas). Opens the global map once it has been taken, with an empty hand,
@@ -59,34 +58,12 @@ public class OpenMap : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Fades the map in at 4 per second (about 0.25 s) and the backdrop up to 0.6, like the
-	/// journal.
+	/// Fades the map in at 4 per second (about 0.25 s), then marks it open.
 	/// </summary>
 	IEnumerator ShowMap()
 	{
 		GlobalMap gm = GlobalMap.GM;
-		var SR = new List<SpriteRenderer>();
-		foreach (SpriteRenderer sp in gm.GetComponentsInChildren<SpriteRenderer>())
-			if (sp.enabled)
-				SR.Add(sp);
-
-		SpriteRenderer back = null;
-		if (GameObject.Find("BlackPanel") != null)
-		{
-			back = GameObject.Find("BlackPanel").GetComponent<SpriteRenderer>();
-			back.enabled = true;
-		}
-
-		float i = 0;
-		while (i < 1)
-		{
-			i = Mathf.Min(1f, i + 4 * Time.deltaTime);
-			foreach (SpriteRenderer col in SR)
-				col.color = new Color(col.color.r, col.color.g, col.color.b, i);
-			if (back != null)
-				back.color = new Color(back.color.r, back.color.g, back.color.b, 0.6f * i);
-			yield return null;
-		}
+		yield return gm.StartCoroutine(gm.Fade(true, 4f));
 
 		gm.Opened = false;
 		gm.Open = true;

@@ -24,9 +24,6 @@ public static partial class Scenes
 		Host.RegisterScene("scene12", Entry12);
 	}
 
-	/// <summary>An inventory sprite, as an inspector field references it.</summary>
-	static Sprite GameIcon(string name) { return Resources.Load<Sprite>("GUI_materials/" + name); }
-
 	static Sprite BlankSprite(string name)
 	{
 		Texture2D t = new Texture2D(100, 100);
@@ -67,7 +64,7 @@ public static partial class Scenes
 	static T Starter<T>(string name, string item, Vector3 pos) where T : MonoBehaviour
 	{
 		GameObject go = Make(name, null, pos, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(AudioSource), typeof(ComplexHint));
-		go.GetComponent<ComplexHint>().ActiveItem = GameIcon(item);
+		go.GetComponent<ComplexHint>().ActiveItem = Icon(item);
 		return go.AddComponent<T>();
 	}
 
@@ -181,7 +178,7 @@ public static partial class Scenes
 					Make("sword_" + i + "_part_" + part, main.transform, new Vector3(i - 3.5f, part == 1 ? 1 : -1, 0),
 						typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(Game_02_Item)).tag = "sword" + i;
 			StartGame start = Starter<StartGame>("StartGame", "ico_shpaga", new Vector3(4, 0, 0));
-			start.shpaga = GameIcon("ico_shpaga");
+			start.shpaga = Icon("ico_shpaga");
 			start._askBlah_ID = "s03mi_ask";
 			start.GetComponent<SpriteRenderer>().enabled = false;
 			Hidden("Shpaga", start.transform, Vector3.zero, typeof(SpriteRenderer));
@@ -310,7 +307,7 @@ public static partial class Scenes
 
 			GameObject vase = new GameObject("KP_vaza");
 			Red_place paints = Make("a08_paint_place", vase.transform, new Vector3(0, -1, -0.1f), typeof(BoxCollider2D), typeof(AudioSource)).AddComponent<Red_place>();
-			paints.ApplyObject = new System.Collections.Generic.List<Sprite> { GameIcon("ico_redpaint"), GameIcon("ico_bluepaint") };
+			paints.ApplyObject = new System.Collections.Generic.List<Sprite> { Icon("ico_redpaint"), Icon("ico_bluepaint") };
 			paints._askItem_ID = "s08_ask_paint";
 			paints._notItem_ID = "s08_not_paint";
 			Make("a08_red_place", vase.transform, typeof(HintInScene));
@@ -344,7 +341,7 @@ public static partial class Scenes
 			GameObject barrel = new GameObject("KP_bochka");
 			Make("bochka", barrel.transform, typeof(SpriteRenderer), typeof(Animator));
 			Teapot_water tap = Make("a08_teapot_water", barrel.transform, new Vector3(0, 0, -0.1f), typeof(BoxCollider2D)).AddComponent<Teapot_water>();
-			tap.needItem = tap.name3 = GameIcon("ico_teapot");
+			tap.needItem = tap.name3 = Icon("ico_teapot");
 			tap._askItem_ID = "s08_ask_water";
 			tap._notItem_ID = "s08_not_water";
 			GameObject full = Hidden("i08_teapotfull", barrel.transform, new Vector3(0, -1, -0.2f), typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(LastPick));

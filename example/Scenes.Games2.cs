@@ -2,7 +2,8 @@
 // keys and locks) and the locations they are entered from, as the engine would load them from the
 // scene files (engine data, not in the source): each builder makes the objects the scripts look up
 // by name, with the project's own components and the inspector values they need. Art is blank.
-// The frame of a mini-game scene (MiniGame) and the helpers Hidden and GameIcon are in Scenes.Games1.cs.
+// The frame of a mini-game scene (MiniGame) and the helpers Hidden and Starter are in Scenes.Games1.cs;
+// Icon and Step are in Scenes.Items.cs.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -42,16 +43,6 @@ public static partial class Scenes
 
 	static GameObject G2Tag(GameObject go, string tag) { go.tag = tag; return go; }
 
-	/// <summary>The inspector data of a puzzle step: the item it takes and its messages' ids.</summary>
-	static T G2Step<T>(T apply, Sprite need, string ask, string not) where T : Apply
-	{
-		apply.needItem = need;
-		apply.name3 = need;
-		apply._askItem_ID = ask;
-		apply._notItem_ID = not;
-		return apply;
-	}
-
 	/// <summary>A piece lying in a close-up that the player drags (MoveItem) onto its place.</summary>
 	static MoveItem G2Piece(string name, Transform parent, Vector3 pos)
 	{
@@ -69,14 +60,6 @@ public static partial class Scenes
 		GameObject kp = Make(panel, null, new Vector3(10, 10, 10), components);
 		z.GetComponent<KP_action>().KP = kp;
 		return kp;
-	}
-
-	/// <summary>The game's starter "StartGame", which takes the item its hint points at.</summary>
-	static T G2Starter<T>(string item, Vector3 pos) where T : MonoBehaviour
-	{
-		GameObject go = Make("StartGame", null, pos, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(AudioSource), typeof(ComplexHint));
-		go.GetComponent<ComplexHint>().ActiveItem = GameIcon(item);
-		return go.AddComponent<T>();
 	}
 
 	// ---- the locations, with only a mini-game's entry and what its win writes there ----
@@ -163,7 +146,7 @@ public static partial class Scenes
 	{
 		MiniGame("scene18", "GAME_7", "Game_07_camera", () =>
 		{
-			G2Starter<StartGame_07>("ico_kamen", new Vector3(0, 2, 0))._askBlah_ID = "s18mi_ask";
+			Starter<StartGame_07>("StartGame", "ico_kamen", new Vector3(0, 2, 0))._askBlah_ID = "s18mi_ask";
 			Hidden("kamen", null, new Vector3(0, 2, 1), typeof(SpriteRenderer));
 			Hidden("kamen_refleks", null, new Vector3(0, 2, 0.5f), typeof(SpriteRenderer));
 			int[] current = { 8, 9, 3 }, need = { 9, 0, 5 };
@@ -217,7 +200,7 @@ public static partial class Scenes
 	{
 		MiniGame("scene21", "GAME_9", "GameOnCamera09", () =>
 		{
-			G2Starter<StartGame_09>("ico_fishka", new Vector3(-4, 2, 0))._askBlah_ID = "s21mi_ask";
+			Starter<StartGame_09>("StartGame", "ico_fishka", new Vector3(-4, 2, 0))._askBlah_ID = "s21mi_ask";
 			Vector3[] spot = { Vector3.zero, new Vector3(-3, 0, 0), new Vector3(-1, 0, 0), new Vector3(1, 0, 0), new Vector3(3, 0, 0), new Vector3(3, -2, 0) };
 			FirstPart chip = Hidden("fishka_oboroten", null, spot[5], typeof(SpriteRenderer), typeof(BoxCollider2D)).AddComponent<FirstPart>();
 			chip.CurrentPos = 5;
@@ -263,7 +246,7 @@ public static partial class Scenes
 			for (int i = 0; i < 4; i++)
 			{
 				GameObject place = G2Tag(Hidden("place_" + birds[i], null, new Vector3(-3 + 2 * i, 3, 0), typeof(SpriteRenderer), typeof(ComplexHint)), "HINT");
-				place.GetComponent<ComplexHint>().ActiveItem = GameIcon("ico_" + birds[i]);
+				place.GetComponent<ComplexHint>().ActiveItem = Icon("ico_" + birds[i]);
 				start.ch.Add(place.GetComponent<ComplexHint>());
 			}
 			Make("Block", null, new Vector3(0, 0, -2), typeof(BoxCollider2D));
@@ -305,7 +288,7 @@ public static partial class Scenes
 	{
 		MiniGame("scene32", "GAME_10", "Game_11_camera", () =>
 		{
-			StartGame_11 start = G2Starter<StartGame_11>("ico_volki", new Vector3(0, 3, 0));
+			StartGame_11 start = Starter<StartGame_11>("StartGame", "ico_volki", new Vector3(0, 3, 0));
 			start._askOskolok_ID = "s32mi_ask";
 			start._notOskolok_ID = "s32mi_wrongitem";
 			WS_Slot[] s = new WS_Slot[8];
@@ -408,12 +391,12 @@ public static partial class Scenes
 		Location("scene06", () =>
 		{
 			Telescop_parts stand = Make("zApply_teleskop", null, new Vector3(-2, 0, 0), typeof(SpriteRenderer), typeof(BoxCollider2D)).AddComponent<Telescop_parts>();
-			stand.ApplyObject = new List<Sprite> { GameIcon("ico_teleskop_parts"), GameIcon("ico_teleskop_linza") };
+			stand.ApplyObject = new List<Sprite> { Icon("ico_teleskop_parts"), Icon("ico_teleskop_linza") };
 			stand._askItem_ID = "s07_ask_teleskop";
 			stand._notItem_ID = "s07_not_teleskop";
 			Make("a07_teleskop_parts", null, new Vector3(-2, 0, 1), typeof(SpriteRenderer), typeof(HintInScene), typeof(AudioSource));
 			GameObject lens = Make("a07_teleskop_linza", null, new Vector3(-3, 0, 0), typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(HintInScene), typeof(AudioSource));
-			G2Step(lens.AddComponent<Telescop_linza>(), GameIcon("ico_teleskop_linza"), "s07_ask_teleskop", "s07_not_teleskop");
+			Step(lens.AddComponent<Telescop_linza>(), Icon("ico_teleskop_linza"), "s07_ask_teleskop", "s07_not_teleskop");
 			Make("a07_block", null, new Vector3(2, 1, -1), typeof(BoxCollider2D));
 			Make("a07_block_ask", null, new Vector3(2, 1, -1.1f), typeof(BoxCollider2D));
 			Make("TeleskoCompleteClip", null, new Vector3(-2, 0, -1), typeof(SpriteRenderer), typeof(Animator));
@@ -438,7 +421,7 @@ public static partial class Scenes
 				Glow1 glow = place.AddComponent<Glow1>();
 				glow.needpart = part;
 				glow.neonpart = neon;
-				G2Step((Apply)place.AddComponent(places[i - 1]), part, "s07_ask_part", "s07_not_part");
+				Step((Apply)place.AddComponent(places[i - 1]), part, "s07_ask_part", "s07_not_part");
 			}
 			Make("zona_KP_theatre", null, new Vector3(-4, 2, 0), typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(Perexod)).GetComponent<Perexod>().scenesName = "scene07_theatre";
 		});
@@ -454,7 +437,7 @@ public static partial class Scenes
 		Location("scene07", () =>
 		{
 			Transform background = GameObject.Find("Background").transform;
-			G2Step(Make("a07_steele_theatre", null, new Vector3(0, 1, 0), typeof(SpriteRenderer), typeof(BoxCollider2D)).AddComponent<Sherlock_theatre>(), GameIcon("ico_sherlok"), "s07_ask_theatre", "s07_not_theatre");
+			Step(Make("a07_steele_theatre", null, new Vector3(0, 1, 0), typeof(SpriteRenderer), typeof(BoxCollider2D)).AddComponent<Sherlock_theatre>(), Icon("ico_sherlok"), "s07_ask_theatre", "s07_not_theatre");
 			Make("StartGame", null, new Vector3(0, 1, 0.5f), typeof(BoxCollider2D));
 			Make("sherlok_mover", null, new Vector3(0, 1, 0.2f), typeof(SpriteRenderer), typeof(Animator));
 			Make("shtora", null, new Vector3(0, 0, 0.3f), typeof(SpriteRenderer), typeof(Animator));
@@ -468,7 +451,7 @@ public static partial class Scenes
 			{
 				Sprite piece = G2Piece("th_" + pieces[i], null, new Vector3(-4 + 2 * i, -2, 0)).Main;
 				GameObject place = Make(pieces[i] + "_place", null, new Vector3(-1 + 0.5f * i, 1, -0.1f), typeof(BoxCollider2D), typeof(AudioSource));
-				G2Step((Apply)place.AddComponent(places[i]), piece, "s07_ask_part", "s07_not_part");
+				Step((Apply)place.AddComponent(places[i]), piece, "s07_ask_part", "s07_not_part");
 			}
 			string[,] rewards = { { "i07_linza", "ico_teleskop_linza" }, { "i07_redpaint", "ico_redpaint" } };
 			for (int i = 0; i < 2; i++)

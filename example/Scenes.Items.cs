@@ -33,10 +33,11 @@ public static partial class Scenes
 	/// A puzzle step's inspector data. name3 (a look-alike item with a message of its own) is read for
 	/// every wrong item (Apply.cs:63/84), so a zone without a look-alike names its own item there.
 	/// </summary>
-	static T Step<T>(T apply, string need, string ask, string not) where T : Apply
+	static T Step<T>(T apply, string need, string ask, string not) where T : Apply { return Step(apply, Icon(need), ask, not); }
+	static T Step<T>(T apply, Sprite need, string ask, string not) where T : Apply
 	{
-		apply.needItem = Icon(need);
-		apply.name3 = Icon(need);
+		apply.needItem = need;
+		apply.name3 = need;
 		apply._askItem_ID = ask;
 		apply._notItem_ID = not;
 		return apply;

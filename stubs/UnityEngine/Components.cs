@@ -16,9 +16,7 @@ namespace UnityEngine
 		public Material(Shader shader) { this.shader = shader; }
 		public Material(Material source) { shader = source.shader; color = source.color; mainTexture = source.mainTexture; }
 		public void SetColor(string prop, Color c) { if (prop == "_Color") color = c; props[prop] = c; }
-		public Color GetColor(string prop) { object o; return prop == "_Color" ? color : props.TryGetValue(prop, out o) ? (Color)o : Color.white; }
 		public void SetTexture(string prop, Texture t) { if (prop == "_MainTex") mainTexture = t; props[prop] = t; }
-		public Texture GetTexture(string prop) { object o; return prop == "_MainTex" ? mainTexture : props.TryGetValue(prop, out o) ? (Texture)o : null; }
 		public void SetFloat(string prop, float f) { props[prop] = f; }
 		public float GetFloat(string prop) { object o; return props.TryGetValue(prop, out o) ? (float)o : 0f; }
 	}
@@ -40,8 +38,6 @@ namespace UnityEngine
 		public Texture2D(int w, int h) { width = w; height = h; }
 		/// <summary>Takes any bytes: the pictures are not decoded.</summary>
 		public bool LoadImage(byte[] data) { return data != null; }
-		public void SetPixel(int x, int y, Color c) { }
-		public Color GetPixel(int x, int y) { return Color.white; }
 		public void Apply() { }
 	}
 
@@ -49,15 +45,13 @@ namespace UnityEngine
 	{
 		public Texture2D texture { get; private set; }
 		public Rect rect { get; private set; }
-		public Vector2 pivot { get; private set; }
 		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot)
 		{
 			Sprite s = new Sprite();
-			s.texture = texture; s.rect = rect; s.pivot = pivot;
+			s.texture = texture; s.rect = rect;
 			if (texture != null) s.name = texture.name;
 			return s;
 		}
-		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit) { return Create(texture, rect, pivot); }
 	}
 
 	public class Font : Object { }
@@ -96,11 +90,7 @@ namespace UnityEngine
 		public bool enabled = true;
 		Material mat;
 		public int sortingOrder;
-		public string sortingLayerName = "Default";
 		public Material material { get { return mat ?? (mat = new Material()); } set { mat = value; } }
-		public Material sharedMaterial { get { return material; } set { material = value; } }
-		public Material[] materials { get { return new[] { material }; } set { if (value != null && value.Length > 0) mat = value[0]; } }
-		public bool isVisible { get { return enabled && gameObject.activeInHierarchy; } }
 	}
 
 	public class SpriteRenderer : Renderer
@@ -122,7 +112,6 @@ namespace UnityEngine
 		}
 		public void SetPosition(int i, Vector3 p) { positions[i] = p; }
 		public void SetWidth(float start, float end) { startWidth = start; endWidth = end; }
-		public void SetColors(Color start, Color end) { }
 	}
 
 	public class Collider : Component
@@ -167,24 +156,16 @@ namespace UnityEngine
 		internal override Vector2 Offset { get { return center; } }
 	}
 	public class PolygonCollider2D : Collider2D { }
-	public class CircleCollider2D : Collider2D
-	{
-		public float radius = 0.5f;
-		internal override Vector2 Size { get { return new Vector2(radius * 2, radius * 2); } }
-	}
 
-	public class Rigidbody : Component { public bool isKinematic; public Vector3 velocity; }
-	public class Rigidbody2D : Component { public bool isKinematic; public Vector2 velocity; public float gravityScale = 1f; }
+	public class Rigidbody : Component { }
 	public class Joint : Component { public Rigidbody connectedBody; }
 	public class HingeJoint : Joint { }
 
 	public class Camera : Behaviour
 	{
-		public bool orthographic = true;
 		public float orthographicSize = 3.84f;
 		public int cullingMask = -1;
 		public float depth;
-		public Color backgroundColor = Color.black;
 		/// <summary>The enabled camera tagged MainCamera, else the first enabled camera.</summary>
 		public static Camera main
 		{
@@ -211,8 +192,6 @@ namespace UnityEngine
 			Vector3 c = transform.position;
 			return new Vector3((p.x - c.x) / UnitsPerPixel + Screen.width / 2f, (p.y - c.y) / UnitsPerPixel + Screen.height / 2f, p.z - c.z);
 		}
-		public Vector3 ScreenToViewportPoint(Vector3 p) { return new Vector3(p.x / Screen.width, p.y / Screen.height, p.z); }
-		public Vector3 WorldToViewportPoint(Vector3 p) { return ScreenToViewportPoint(WorldToScreenPoint(p)); }
 	}
 
 	public struct AnimatorStateInfo
@@ -251,7 +230,6 @@ namespace UnityEngine
 			elapsed = normalizedTime * StateLength;
 			Advance();
 		}
-		public void CrossFade(string name, float t) { Play(name); }
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layer)
 		{
 			Advance();
@@ -262,9 +240,6 @@ namespace UnityEngine
 		}
 		public void SetFloat(string name, float v) { floats[name] = v; }
 		public float GetFloat(string name) { float v; return floats.TryGetValue(name, out v) ? v : 0f; }
-		public void SetBool(string name, bool v) { bools[name] = v; }
-		public bool GetBool(string name) { bool v; return bools.TryGetValue(name, out v) && v; }
-		public void SetTrigger(string name) { bools[name] = true; }
 	}
 
 	public static class AudioListener
@@ -288,7 +263,6 @@ namespace UnityEngine
 	{
 		public AudioClip clip;
 		public float volume = 1f;
-		public float pitch = 1f;
 		public bool loop, mute, playOnAwake = true, ignoreListenerPause;
 		bool playing, paused;
 		float elapsed, lastTime;
@@ -308,9 +282,6 @@ namespace UnityEngine
 		public void Play(ulong delay) { Play(); }
 		public void Stop() { Advance(); playing = false; paused = false; elapsed = 0; }
 		public void Pause() { Advance(); paused = true; }
-		public void UnPause() { Advance(); paused = false; }
-		public void PlayOneShot(AudioClip c) { }
-		public void PlayOneShot(AudioClip c, float v) { }
 	}
 
 	public class ParticleSystem : Component
@@ -320,10 +291,9 @@ namespace UnityEngine
 		public bool loop = true;
 		bool playing = true;
 		public bool isPlaying { get { return playing; } }
-		public bool isPaused { get; private set; }
-		public void Play() { playing = true; isPaused = false; }
-		public void Pause() { playing = false; isPaused = true; }
-		public void Stop() { playing = false; isPaused = false; }
+		public void Play() { playing = true; }
+		public void Pause() { playing = false; }
+		public void Stop() { playing = false; }
 		public void Clear() { }
 		public bool IsAlive() { return playing; }
 		public bool IsAlive(bool withChildren) { return playing; }
@@ -335,13 +305,10 @@ namespace UnityEngine
 		public Color color = Color.white;
 		public Font font;
 		public int fontSize;
-		public float characterSize = 1f;
-		public TextAnchor anchor;
 	}
 
 	public class GUIElement : Behaviour
 	{
-		public bool HitTest(Vector3 screenPosition) { return false; }
 	}
 
 	public class GUIText : GUIElement
@@ -350,8 +317,6 @@ namespace UnityEngine
 		public Color color = Color.white;
 		public Font font;
 		public int fontSize;
-		public TextAnchor anchor;
-		public Vector2 pixelOffset;
 		public Material material = new Material();
 	}
 }

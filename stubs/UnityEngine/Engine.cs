@@ -17,10 +17,7 @@ namespace UnityEngine
 		public static float unscaledTime { get; internal set; }
 		public static int frameCount { get; internal set; }
 		public static float deltaTime { get { return step * timeScale; } }
-		public static float unscaledDeltaTime { get { return step; } }
 		public static float fixedDeltaTime = 0.02f;
-		public static float realtimeSinceStartup { get { return unscaledTime; } }
-		public static float timeSinceLevelLoad { get { return time - levelStart; } }
 		internal static float levelStart;
 	}
 
@@ -38,17 +35,10 @@ namespace UnityEngine
 		internal static Vector3 mouse;
 		internal static int buttonDown = -1;
 		internal static KeyCode keyDown = KeyCode.None;
-		internal static string typed = "";
 		public static Vector3 mousePosition { get { return mouse; } }
 		public static bool GetMouseButtonDown(int button) { return buttonDown == button; }
-		public static bool GetMouseButtonUp(int button) { return buttonDown == button; }
-		public static bool GetMouseButton(int button) { return buttonDown == button; }
 		public static bool GetKeyDown(KeyCode key) { return key != KeyCode.None && keyDown == key; }
 		public static bool GetKeyDown(string name) { return keyDown != KeyCode.None && KeyName(keyDown) == name.ToLowerInvariant(); }
-		public static bool GetKey(KeyCode key) { return GetKeyDown(key); }
-		public static bool GetKeyUp(KeyCode key) { return GetKeyDown(key); }
-		public static bool anyKeyDown { get { return keyDown != KeyCode.None || buttonDown >= 0; } }
-		public static string inputString { get { return typed; } }
 		internal static string KeyName(KeyCode k)
 		{
 			if (k >= KeyCode.A && k <= KeyCode.Z) return ((char)k).ToString();
@@ -79,7 +69,6 @@ namespace UnityEngine
 		public static bool showCursor = true;
 		public static Resolution[] resolutions = new[] { Res(1024, 768), Res(1280, 720), Res(1366, 768), Res(1920, 1080) };
 		static Resolution Res(int w, int h) { Resolution r = new Resolution(); r.width = w; r.height = h; r.refreshRate = 60; return r; }
-		public static Resolution currentResolution { get { return Res(width, height); } }
 		public static void SetResolution(int w, int h, bool full) { width = w; height = h; fullScreen = full; }
 	}
 
@@ -90,9 +79,6 @@ namespace UnityEngine
 		public static int targetFrameRate = -1;
 		public static bool isQuitting { get; internal set; }
 		public static string dataPath { get { return Path.Combine(Directory.GetCurrentDirectory(), "Data"); } }
-		public static string persistentDataPath { get { return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Unity"); } }
-		public static int levelCount { get { return Runtime.sceneOrder.Count; } }
-		public static bool isLoadingLevel { get { return Runtime.pendingLevel != null; } }
 
 		/// <summary>Loads the level at the end of this frame.</summary>
 		public static void LoadLevel(string name) { Runtime.pendingLevel = name; Runtime.pendingOperation = null; }
@@ -116,7 +102,6 @@ namespace UnityEngine
 		}
 		/// <summary>Quitting ends the host's run; the host reads isQuitting.</summary>
 		public static void Quit() { isQuitting = true; }
-		public static void OpenURL(string url) { Debug.Log("OpenURL " + url); }
 	}
 
 	public class AsyncOperation : YieldInstruction
@@ -124,7 +109,6 @@ namespace UnityEngine
 		bool done;
 		public bool isDone { get { return done; } }
 		public float progress { get { return done ? 1f : 0.9f; } }
-		public bool allowSceneActivation = true;
 		internal void Finish() { done = true; }
 	}
 
@@ -142,11 +126,8 @@ namespace UnityEngine
 		}
 		public static void Log(object message) { Write("", message); }
 		public static void Log(object message, Object context) { Write("", message); }
-		public static void LogWarning(object message) { Write("Warning: ", message); }
 		public static void LogError(object message) { Write("Error: ", message); }
 		public static void LogException(Exception ex) { Write("Exception: ", ex); }
-		public static void DrawLine(Vector3 a, Vector3 b) { }
-		public static void Break() { }
 	}
 
 	/// <summary>Saved as XML in the user's application-data folder (ApplicationData/unity3d/prefs.xml).</summary>
@@ -198,7 +179,6 @@ namespace UnityEngine
 		public static string GetString(string key, string def) { object o; return Values.TryGetValue(key, out o) && o is string ? (string)o : def; }
 		public static bool HasKey(string key) { return Values.ContainsKey(key); }
 		public static void DeleteKey(string key) { if (Values.Remove(key)) Save(); }
-		public static void DeleteAll() { Values.Clear(); Save(); }
 	}
 
 	/// <summary>
@@ -289,7 +269,6 @@ namespace UnityEngine
 			return (Object[])arr;
 		}
 		public static T[] LoadAll<T>(string folder) where T : Object { return (T[])LoadAll(folder, typeof(T)); }
-		public static void UnloadUnusedAssets() { }
 	}
 
 	public class TextAsset : Object

@@ -9,9 +9,6 @@ using System.Linq;
 namespace UnityEngine
 {
 	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
-	public enum FontStyle { Normal, Bold, Italic, BoldAndItalic }
-	public enum ScaleMode { StretchToFill, ScaleAndCrop, ScaleToFit }
-	public enum TextClipping { Overflow, Clip }
 	public enum EventType { MouseDown = 0, MouseUp = 1, MouseMove = 2, MouseDrag = 3, KeyDown = 4, KeyUp = 5, ScrollWheel = 6, Repaint = 7, Layout = 8, Used = 12 }
 
 	public class Event
@@ -58,31 +55,24 @@ namespace UnityEngine
 	{
 		public string name = "";
 		public GUIStyleState normal = new GUIStyleState(), hover = new GUIStyleState(), active = new GUIStyleState(), focused = new GUIStyleState();
-		public GUIStyleState onNormal = new GUIStyleState(), onHover = new GUIStyleState(), onActive = new GUIStyleState(), onFocused = new GUIStyleState();
 		public TextAnchor alignment;
 		public Vector2 contentOffset;
 		public float fixedHeight, fixedWidth;
 		public Font font;
 		public int fontSize;
-		public FontStyle fontStyle;
 		public bool wordWrap, richText = true, stretchWidth, stretchHeight;
-		public TextClipping clipping;
-		public RectOffset border = new RectOffset(), padding = new RectOffset(), margin = new RectOffset(), overflow = new RectOffset();
 		public GUIStyle() { }
 		public GUIStyle(GUIStyle other)
 		{
 			if (other == null) return;
 			name = other.name;
 			normal = Copy(other.normal); hover = Copy(other.hover); active = Copy(other.active); focused = Copy(other.focused);
-			onNormal = Copy(other.onNormal); onHover = Copy(other.onHover); onActive = Copy(other.onActive); onFocused = Copy(other.onFocused);
 			alignment = other.alignment; contentOffset = other.contentOffset; fixedHeight = other.fixedHeight; fixedWidth = other.fixedWidth;
-			font = other.font; fontSize = other.fontSize; fontStyle = other.fontStyle; wordWrap = other.wordWrap; richText = other.richText;
-			clipping = other.clipping; border = other.border; padding = other.padding; margin = other.margin; overflow = other.overflow;
+			font = other.font; fontSize = other.fontSize; wordWrap = other.wordWrap; richText = other.richText;
 		}
 		static GUIStyleState Copy(GUIStyleState s) { return new GUIStyleState { background = s.background, textColor = s.textColor }; }
 		public static GUIStyle none { get { return new GUIStyle(); } }
 		public Vector2 CalcSize(GUIContent c) { int fs = fontSize > 0 ? fontSize : 13; return new Vector2((c.text ?? "").Length * fs * 0.6f, fs * 1.3f); }
-		public float CalcHeight(GUIContent c, float width) { return CalcSize(c).y; }
 		public static implicit operator GUIStyle(string styleName) { GUIStyle s = new GUIStyle(); s.name = styleName; return s; }
 	}
 
@@ -188,8 +178,6 @@ namespace UnityEngine
 		public delegate void WindowFunction(int id);
 		public static Matrix4x4 matrix = Matrix4x4.identity;
 		public static Color color = Color.white;
-		public static Color backgroundColor = Color.white;
-		public static Color contentColor = Color.white;
 		public static int depth;
 		public static bool enabled = true;
 		public static bool changed;
@@ -212,8 +200,6 @@ namespace UnityEngine
 		public static void Box(Rect r, Texture t) { Gui.Control(r, null, false); }
 		public static void Box(Rect r, Texture t, GUIStyle style) { Gui.Control(r, null, false); }
 		public static void DrawTexture(Rect r, Texture t) { }
-		public static void DrawTexture(Rect r, Texture t, ScaleMode mode) { }
-		public static void DrawTexture(Rect r, Texture t, ScaleMode mode, bool alphaBlend) { }
 
 		public static bool Button(Rect r, string text) { return Gui.Control(r, text, true); }
 		public static bool Button(Rect r, string text, GUIStyle style) { return Gui.Control(r, text, true); }
@@ -221,10 +207,6 @@ namespace UnityEngine
 		public static bool Button(Rect r, GUIContent c, GUIStyle style) { return Gui.Control(r, Text(c), true); }
 		public static bool Button(Rect r, Texture t) { return Gui.Control(r, "", true); }
 		public static bool Button(Rect r, Texture t, GUIStyle style) { return Gui.Control(r, "", true); }
-		public static bool RepeatButton(Rect r, string text) { return Gui.Control(r, text, true); }
-		public static bool Toggle(Rect r, bool value, string text) { return Gui.Control(r, text, true) ? !value : value; }
-		public static bool Toggle(Rect r, bool value, string text, GUIStyle style) { return Toggle(r, value, text); }
-		public static bool Toggle(Rect r, bool value, GUIContent c, GUIStyle style) { return Toggle(r, value, Text(c)); }
 
 		/// <summary>A click on the bar moves the thumb's middle to the click.</summary>
 		public static float HorizontalScrollbar(Rect r, float value, float size, float left, float right)
@@ -240,16 +222,9 @@ namespace UnityEngine
 			changed = true;
 			return Mathf.Clamp(v, Math.Min(left, right), Math.Max(left, right) - size);
 		}
-		public static float HorizontalSlider(Rect r, float value, float left, float right)
-		{
-			if (!Gui.Control(r, null, true)) return value;
-			Rect s = Gui.ToScreen(r);
-			return Mathf.Clamp(left + (Gui.clickAt.x - s.x) / s.width * (right - left), Math.Min(left, right), Math.Max(left, right));
-		}
 
 		public static void SetNextControlName(string name) { Gui.nextName = name; }
 		public static void FocusControl(string name) { Gui.focusName = name; }
-		public static string GetNameOfFocusedControl() { return Gui.focusName ?? ""; }
 
 		/// <summary>The focused field (or the first one drawn) takes the text the host typed.</summary>
 		public static string TextField(Rect r, string text) { return TextField(r, text, -1, skin.textField); }
@@ -281,7 +256,6 @@ namespace UnityEngine
 			return r;
 		}
 		public static Rect Window(int id, Rect r, WindowFunction func, string title, GUIStyle style) { return Window(id, r, func, title); }
-		public static void DragWindow() { }
 		public static void BeginGroup(Rect r) { Gui.offsets.Push(Gui.offset); Gui.offset = Gui.offset + new Vector2(r.x, r.y); }
 		public static void EndGroup() { if (Gui.offsets.Count > 0) Gui.offset = Gui.offsets.Pop(); }
 	}
@@ -313,14 +287,10 @@ namespace UnityEngine
 		public static void BeginHorizontal(params GUILayoutOption[] options) { horizontal = true; }
 		public static void BeginHorizontal(GUIStyle style, params GUILayoutOption[] options) { horizontal = true; }
 		public static void EndHorizontal() { horizontal = false; Gui.layoutCursor.x = 0; }
-		public static void BeginVertical(params GUILayoutOption[] options) { horizontal = false; }
-		public static void EndVertical() { }
 		public static bool Button(string text, params GUILayoutOption[] options) { return Gui.Control(NextRect(new GUIContent(text), options), text, true); }
 		public static bool Button(GUIContent c, params GUILayoutOption[] options) { return Gui.Control(NextRect(c, options), c.text, true); }
 		public static bool Button(string text, GUIStyle style, params GUILayoutOption[] options) { return Button(text, options); }
 		public static void Label(string text, params GUILayoutOption[] options) { Gui.Control(NextRect(new GUIContent(text), options), text, false); }
-		public static void Space(float pixels) { if (horizontal) Gui.layoutCursor.x += pixels; else Gui.layoutCursor.y += pixels; }
-		public static void FlexibleSpace() { }
 	}
 
 	public static class GUILayoutUtility

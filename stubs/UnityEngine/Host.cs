@@ -48,7 +48,6 @@ namespace UnityEngine
 			Time.unscaledTime += Time.step;
 			Input.buttonDown = clickPending ? clickButton : -1;
 			Input.keyDown = key;
-			Input.typed = typed;
 			GameObject target = clickTarget;
 			bool hasClick = clickPending;
 			KeyCode k = key;
@@ -94,7 +93,6 @@ namespace UnityEngine
 			{
 				Input.buttonDown = -1;
 				Input.keyDown = KeyCode.None;
-				Input.typed = "";
 			}
 		}
 		static void Send(GameObject go, string message)
@@ -177,7 +175,7 @@ namespace UnityEngine
 		}
 
 		public static void PressKey(KeyCode k) { key = k; Frame(); }
-		/// <summary>Types the text into the focused text field (and Input.inputString) in the next frame.</summary>
+		/// <summary>Types the text into the focused text field in the next frame.</summary>
 		public static void Type(string text) { typed = text; Frame(); }
 		/// <summary>Sends OnApplicationFocus to every script, as Unity does when the window gains or loses focus.</summary>
 		public static void Focus(bool focused) { Runtime.Broadcast("OnApplicationFocus", focused); }

@@ -65,7 +65,6 @@ namespace UnityEngine
 	}
 
 	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
-	public enum PrimitiveType { Sphere, Capsule, Cylinder, Cube, Plane, Quad }
 
 	public sealed class GameObject : Object
 	{
@@ -111,7 +110,6 @@ namespace UnityEngine
 			active = value;
 			Runtime.ActiveChanged(this, before);
 		}
-		public bool CompareTag(string t) { return tag == t; }
 
 		internal Component Add(Type t)
 		{
@@ -190,8 +188,6 @@ namespace UnityEngine
 		public Collider collider { get { return GetComponent<Collider>(); } }
 		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
 		public Camera camera { get { return GetComponent<Camera>(); } }
-		public GUIText guiText { get { return GetComponent<GUIText>(); } }
-		public ParticleSystem particleSystem { get { return GetComponent<ParticleSystem>(); } }
 
 		/// <summary>Calls the named method on every script of this object, private ones included.</summary>
 		public void SendMessage(string method) { SendMessage(method, null, SendMessageOptions.RequireReceiver); }
@@ -203,11 +199,6 @@ namespace UnityEngine
 				if (!c.destroyed && Runtime.Call(c, method, value, true)) any = true;
 			if (!any && options == SendMessageOptions.RequireReceiver)
 				Debug.LogError("SendMessage " + method + " has no receiver on " + name);
-		}
-		public void BroadcastMessage(string method, object value = null)
-		{
-			SendMessage(method, value, SendMessageOptions.DontRequireReceiver);
-			foreach (Transform child in transform.children.ToArray()) child.gameObject.BroadcastMessage(method, value);
 		}
 
 		/// <summary>The first active object of that name; a path "a/b" walks down from a root.</summary>
@@ -229,8 +220,7 @@ namespace UnityEngine
 			foreach (GameObject go in Runtime.Objects()) if (go.name == name && go.activeInHierarchy) return go;
 			return null;
 		}
-		public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
-		public static GameObject FindGameObjectWithTag(string tag)
+		public static GameObject FindWithTag(string tag)
 		{
 			foreach (GameObject go in Runtime.Objects()) if (go.tag == tag && go.activeInHierarchy) return go;
 			return null;
@@ -248,7 +238,6 @@ namespace UnityEngine
 		public Transform transform { get { return go.transform; } }
 		public override string name { get { return go.name; } set { go.name = value; } }
 		public string tag { get { return go.tag; } set { go.tag = value; } }
-		public bool CompareTag(string t) { return go.tag == t; }
 
 		public Component GetComponent(Type t) { return go.GetComponent(t); }
 		public T GetComponent<T>() { return go.GetComponent<T>(); }
@@ -268,13 +257,10 @@ namespace UnityEngine
 		public Collider collider { get { return go.collider; } }
 		public AudioSource audio { get { return go.audio; } }
 		public Camera camera { get { return go.camera; } }
-		public GUIText guiText { get { return go.guiText; } }
-		public ParticleSystem particleSystem { get { return go.particleSystem; } }
 
 		public void SendMessage(string method) { go.SendMessage(method); }
 		public void SendMessage(string method, object value) { go.SendMessage(method, value); }
 		public void SendMessage(string method, object value, SendMessageOptions o) { go.SendMessage(method, value, o); }
-		public void BroadcastMessage(string method, object value = null) { go.BroadcastMessage(method, value); }
 	}
 
 	public class Behaviour : Component
@@ -297,7 +283,6 @@ namespace UnityEngine
 	public class MonoBehaviour : Behaviour
 	{
 		internal bool awoken, started;
-		public bool useGUILayout = true;
 
 		public Coroutine StartCoroutine(IEnumerator routine) { return Runtime.StartCoroutine(this, routine, null); }
 		public Coroutine StartCoroutine(string method) { return StartCoroutine(method, null); }
@@ -307,17 +292,8 @@ namespace UnityEngine
 			IEnumerator e = result as IEnumerator;
 			return e == null ? null : Runtime.StartCoroutine(this, e, method);
 		}
-		public Coroutine StartCoroutine_Auto(IEnumerator routine) { return StartCoroutine(routine); }
-		public void StopCoroutine(string method) { Runtime.StopCoroutines(this, c => c.method == method); }
-		public void StopCoroutine(IEnumerator routine) { Runtime.StopCoroutines(this, c => c.Holds(routine)); }
-		public void StopCoroutine(Coroutine routine) { Runtime.StopCoroutines(this, c => c == routine); }
-		public void StopAllCoroutines() { Runtime.StopCoroutines(this, c => true); }
 
-		public void Invoke(string method, float time) { Runtime.AddInvoke(this, method, time, -1f); }
-		public void InvokeRepeating(string method, float time, float repeatRate) { Runtime.AddInvoke(this, method, time, repeatRate); }
-		public void CancelInvoke() { Runtime.CancelInvoke(this, null); }
-		public void CancelInvoke(string method) { Runtime.CancelInvoke(this, method); }
-		public bool IsInvoking(string method) { return Runtime.IsInvoking(this, method); }
+		public void Invoke(string method, float time) { Runtime.AddInvoke(this, method, time); }
 
 		public static void print(object message) { Debug.Log(message); }
 	}
@@ -333,7 +309,6 @@ namespace UnityEngine
 		internal float resumeAt;
 		internal int stepFrame;
 		internal bool done;
-		internal bool Holds(IEnumerator e) { return stack.Contains(e); }
 	}
 
 	public sealed class WaitForSeconds : YieldInstruction
@@ -343,20 +318,7 @@ namespace UnityEngine
 	}
 
 	public sealed class WaitForEndOfFrame : YieldInstruction { }
-	public sealed class WaitForFixedUpdate : YieldInstruction { }
 
 	[AttributeUsage(AttributeTargets.Method, AllowMultiple = true)]
 	public sealed class ContextMenu : Attribute { public ContextMenu(string itemName) { } }
-	[AttributeUsage(AttributeTargets.Field)]
-	public sealed class SerializeField : Attribute { }
-	[AttributeUsage(AttributeTargets.Field)]
-	public sealed class HideInInspector : Attribute { }
-	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
-	public sealed class RequireComponent : Attribute { public RequireComponent(Type t) { } }
-	[AttributeUsage(AttributeTargets.Field)]
-	public sealed class RangeAttribute : Attribute { public RangeAttribute(float min, float max) { } }
-	[AttributeUsage(AttributeTargets.Field)]
-	public sealed class TooltipAttribute : Attribute { public TooltipAttribute(string text) { } }
-	[AttributeUsage(AttributeTargets.Field)]
-	public sealed class HeaderAttribute : Attribute { public HeaderAttribute(string text) { } }
 }

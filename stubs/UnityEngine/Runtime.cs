@@ -14,7 +14,7 @@ namespace UnityEngine
 		static readonly List<GameObject> objects = new List<GameObject>();
 		static readonly List<Coroutine> coroutines = new List<Coroutine>();
 		static readonly List<KeyValuePair<Object, float>> destroyQueue = new List<KeyValuePair<Object, float>>();
-		class Invocation { public MonoBehaviour owner; public string method; public float at, repeat; }
+		class Invocation { public MonoBehaviour owner; public string method; public float at; }
 		static readonly List<Invocation> invokes = new List<Invocation>();
 		static readonly Dictionary<string, MethodInfo> methodCache = new Dictionary<string, MethodInfo>();
 		internal static readonly Dictionary<string, Action> sceneBuilders = new Dictionary<string, Action>();
@@ -117,7 +117,7 @@ namespace UnityEngine
 				else
 				{
 					if (mb.enabled && mb.awoken) Call(mb, "OnDisable", null, true);
-					StopCoroutines(mb, x => true);
+					StopCoroutines(mb);
 				}
 			}
 		}
@@ -176,10 +176,10 @@ namespace UnityEngine
 			Step(co);
 			return co;
 		}
-		internal static void StopCoroutines(MonoBehaviour owner, Func<Coroutine, bool> which)
+		internal static void StopCoroutines(MonoBehaviour owner)
 		{
 			foreach (Coroutine co in coroutines.ToArray())
-				if (co.owner == (object)owner && which(co)) { co.done = true; coroutines.Remove(co); }
+				if (co.owner == (object)owner) { co.done = true; coroutines.Remove(co); }
 		}
 		static bool Waiting(Coroutine co, bool endOfFrame)
 		{
@@ -229,17 +229,13 @@ namespace UnityEngine
 		}
 
 		// ---- Invoke ----
-		internal static void AddInvoke(MonoBehaviour owner, string method, float delay, float repeat)
+		internal static void AddInvoke(MonoBehaviour owner, string method, float delay)
 		{
-			invokes.Add(new Invocation { owner = owner, method = method, at = Time.time + delay, repeat = repeat });
+			invokes.Add(new Invocation { owner = owner, method = method, at = Time.time + delay });
 		}
-		internal static void CancelInvoke(MonoBehaviour owner, string method)
+		internal static void CancelInvoke(MonoBehaviour owner)
 		{
-			invokes.RemoveAll(i => i.owner == (object)owner && (method == null || i.method == method));
-		}
-		internal static bool IsInvoking(MonoBehaviour owner, string method)
-		{
-			return invokes.Any(i => i.owner == (object)owner && i.method == method);
+			invokes.RemoveAll(i => i.owner == (object)owner);
 		}
 		internal static void RunInvokes()
 		{
@@ -247,7 +243,7 @@ namespace UnityEngine
 			{
 				if (Time.time + 1e-4f < i.at) continue;
 				if (i.owner == null) { invokes.Remove(i); continue; }
-				if (i.repeat > 0) i.at += i.repeat; else invokes.Remove(i);
+				invokes.Remove(i);
 				if (i.owner.gameObject.activeInHierarchy) Invoke(i.owner, i.method, null);
 			}
 		}
@@ -280,7 +276,7 @@ namespace UnityEngine
 			}
 			c.destroyed = true;
 			c.gameObject.components.Remove(c);
-			if (c is MonoBehaviour) { StopCoroutines((MonoBehaviour)c, x => true); CancelInvoke((MonoBehaviour)c, null); }
+			if (c is MonoBehaviour) { StopCoroutines((MonoBehaviour)c); CancelInvoke((MonoBehaviour)c); }
 		}
 		static void Kill(GameObject go)
 		{
@@ -292,7 +288,7 @@ namespace UnityEngine
 			foreach (Component c in go.components.ToArray())
 			{
 				c.destroyed = true;
-				if (c is MonoBehaviour) { StopCoroutines((MonoBehaviour)c, x => true); CancelInvoke((MonoBehaviour)c, null); }
+				if (c is MonoBehaviour) { StopCoroutines((MonoBehaviour)c); CancelInvoke((MonoBehaviour)c); }
 			}
 			if (go.transform.parent != null && !go.transform.parent.destroyed) go.transform.parent.children.Remove(go.transform);
 			objects.Remove(go);

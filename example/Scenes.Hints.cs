@@ -1,4 +1,4 @@
-// The diary's pages and two locations where the hints, the loupe, the diary, the tips and an info
+// The diary's pages, the first scene's tips, and two locations where the hints, the loupe, the diary and an info
 // card are met (scene data, as the engine would load it from the scene files). Named as the scripts
 // look them up. Art is blank.
 using System.Collections.Generic;
@@ -6,6 +6,17 @@ using UnityEngine;
 
 public static partial class Scenes
 {
+	/// <summary>The question whether to play with tips, and the diary's tip it leads to (first scene).</summary>
+	static void StartTips()
+	{
+		foreach (string tip in new[] { "StartTutorial", "Tutorial_2" })
+		{
+			GameObject t = Make(tip, null, new Vector3(0, 0, -5), typeof(BoxCollider2D), typeof(AudioSource));
+			Make("tutor_arrow", t.transform, new Vector3(-1, -1, 0), typeof(SpriteRenderer));
+			((MainTutorial)t.AddComponent(tip == "StartTutorial" ? typeof(StartTutorial) : typeof(DiaryTutorial))).ID_text = "s00_" + tip;
+		}
+	}
+
 	/// <summary>The diary's page counters and its pages page1..page37: each note's sprite and the page's text show once written.</summary>
 	static void DiaryPages(BaseDiary book)
 	{
@@ -46,8 +57,8 @@ public static partial class Scenes
 	}
 
 	/// <summary>
-	/// The archive: the diary on the table, the question whether to play with tips and the diary's
-	/// tip, an info card on the wall (it writes page2 of the diary) and a spot the loupe reveals.
+	/// The archive: the diary on the table, an info card on the wall (it writes page2 of the diary)
+	/// and a spot the loupe reveals.
 	/// </summary>
 	public static void Scene15()
 	{
@@ -55,13 +66,6 @@ public static partial class Scenes
 		{
 			Make("dnevnik", null, new Vector3(-1, -1, 0), typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(AudioSource), typeof(Dnevnik_grab));
 			Make("a14_diary_shadow", null, new Vector3(-1, -1.1f, 0.1f), typeof(SpriteRenderer));
-			foreach (string tip in new[] { "StartTutorial", "Tutorial_2" })
-			{
-				GameObject t = Make(tip, null, new Vector3(0, 0, -5), typeof(BoxCollider2D), typeof(AudioSource));
-				Make("tutor_arrow", t.transform, new Vector3(-1, -1, 0), typeof(SpriteRenderer));
-				((MainTutorial)t.AddComponent(tip == "StartTutorial" ? typeof(StartTutorial) : typeof(DiaryTutorial))).ID_text = "s15_" + tip;
-			}
-
 			GameObject card = Make("ie_15_card", null, new Vector3(30, 30, 0), typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(AudioSource));
 			Make("text", card.transform, new Vector3(0, 0, -0.1f), typeof(TextMesh), typeof(MeshRenderer));
 			InfoScreen ie = Make("ie_15", null, new Vector3(2, 1, 0), typeof(BoxCollider2D), typeof(HintInScene), typeof(InfoScreen)).GetComponent<InfoScreen>();

@@ -72,6 +72,7 @@ public static partial class Scenes
 			open.Type_HOG = "First";
 			open.Gift_1 = Resources.Load<Texture2D>("GUI_materials/ico_masl");
 			open.Gift_1_count = 1;
+			StartTips();
 			Story.Tip("Tutorial_11", typeof(HogTutorial), "s00_tip_hog");
 			Story.Tip("Tutorial_5", typeof(GetMapTutorial), "s00_tip_map");
 

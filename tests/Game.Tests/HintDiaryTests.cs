@@ -141,7 +141,7 @@ public class HintDiaryTests
 	[Fact]
 	public void TheTipsQuestionIsAnsweredThenTheTipItShowsIsSkipped()
 	{
-		Resume("scene15", 1, new string[0]);
+		Resume("scene", 1, new string[0]);
 		Assert.True(Play.Shows("Would you like tips while you play?"));
 		Play.Button("Yes");
 		Assert.Equal(1, PlayerPrefs.GetInt("Hana_Tutor"));
@@ -153,7 +153,7 @@ public class HintDiaryTests
 		Host.Wait(0.5f);
 		Assert.False(Play.Shows("Pick up the diary from the table."));
 		Assert.Equal(0, PlayerPrefs.GetInt("Hana_Tutor"));
-		Assert.Equal("Delete", (string)Save().Element("scenes_scene15").Element("Tutorial_2"));
+		Assert.Equal("Delete", (string)Save().Element("scenes_scene").Element("Tutorial_2"));
 		Play.NoExceptions();
 	}
 

@@ -46,6 +46,7 @@ public class StoryTests
 		Play.Button("Skip");
 		Host.Wait(2f);
 		Assert.Equal("scene", Application.loadedLevelName);
+		Play.Button("Yes");
 		Play.Click("zone_KP_door");
 		Assert.True(Play.Shows("Not yet: the quill and the map first."));
 		Play.Click("zone_bratavan_1");

@@ -124,11 +124,7 @@ public class HintDiaryTests
 		Assert.False(BaseDiary.BD.open);
 		Assert.Equal(new Vector3(30, 30, -9.3f), At("Diary"));
 
-		Play.Click("Menu");
-		Play.Button("Save and exit");
-		Host.Wait(2f);
-		Play.Click("btn_Play");
-		Host.Wait(2f);
+		Play.SaveExitAndPlay(Application.loadedLevelName);
 		Play.Click("GUI_diary");
 		Host.Wait(1.5f);
 		Assert.True(BaseDiary.BD.open);

@@ -17,7 +17,7 @@ public class MapTests
 		Host.Wait(3f);
 		Assert.True(GameObject.Find("GUI_compas").GetComponent<Collider2D>().enabled);
 
-		SceneStateTests.SaveExitAndPlay("scene");
+		Play.SaveExitAndPlay("scene");
 		Assert.True(GameObject.Find("GUI_compas").GetComponent<Collider2D>().enabled);
 		Assert.Null(GameObject.Find("zone_KP_map"));
 		Assert.False(GameObject.Find("zone_KP_door").GetComponent<KP_action>()._cond_2);
@@ -41,7 +41,7 @@ public class MapTests
 		Play.Click("zApply_pogodnik");
 		Host.Wait(1f);
 
-		SceneStateTests.SaveExitAndPlay("scene05");
+		Play.SaveExitAndPlay("scene05");
 		Assert.Equal("HiddenObject", GameObject.Find("zone_KP_sewers").tag);
 		Play.Click("GUI_compas");
 		Assert.True(GlobalMap.GM.Open);
@@ -50,7 +50,7 @@ public class MapTests
 
 		Play.Click("GUI_compas");
 		Host.Click(GlobalMap.GM.GetLocations("scene06").gameObject);
-		SceneStateTests.Until("scene06");
+		Play.Until("scene06");
 		Assert.False(GlobalMap.GM.Open);
 		Play.NoExceptions();
 	}

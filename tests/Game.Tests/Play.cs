@@ -54,6 +54,25 @@ public static class Play
 		Assert.Equal(scene, Application.loadedLevelName);
 	}
 
+	/// <summary>Runs frames until the level is loaded (a fade and a load take a second or two), and the next one.</summary>
+	public static void Until(string level)
+	{
+		for (int i = 0; i < 200 && Application.loadedLevelName != level; i++) Host.Frame();
+		Assert.Equal(level, Application.loadedLevelName);
+		Host.Frame();
+	}
+
+	/// <summary>Pause menu, "Save and exit", then Play on the main menu, which resumes the saved scene.</summary>
+	public static void SaveExitAndPlay(string level)
+	{
+		Click("Menu");
+		Button("Save and exit");
+		Until("MainMenu");
+		Host.Wait(1f);
+		Click("btn_Play");
+		Until(level);
+	}
+
 	public static void CreateProfile(string name)
 	{
 		Host.Type(name);

@@ -7,30 +7,6 @@ using Xunit;
 
 public class SceneStateTests
 {
-	/// <summary>Runs frames until the level is loaded (a fade and a load take a second or two), and the next one.</summary>
-	internal static void Until(string level)
-	{
-		for (int i = 0; i < 200 && Application.loadedLevelName != level; i++) Host.Frame();
-		Assert.Equal(level, Application.loadedLevelName);
-		Host.Frame();
-	}
-
-	/// <summary>Pause menu, "Save and exit", then Play on the main menu, which resumes the saved scene.</summary>
-	internal static void SaveExitAndPlay(string level)
-	{
-		Play.Click("Menu");
-		Play.Button("Save and exit");
-		Until("MainMenu");
-		Host.Wait(1f);
-		Play.Click("btn_Play");
-		Until(level);
-	}
-
-	static void NoExceptions()
-	{
-		Play.NoExceptions();
-	}
-
 	/// <summary>The sword hung on the tapestry hook (MainApply), as scene01 must look from then on.</summary>
 	static void SwordHung()
 	{
@@ -57,14 +33,14 @@ public class SceneStateTests
 		Host.Wait(1f);
 
 		Play.Click("zone_05");
-		Until("scene05");
+		Play.Until("scene05");
 		Play.Click("Previus");
-		Until("scene01");
+		Play.Until("scene01");
 		SwordHung();
 
-		SaveExitAndPlay("scene01");
+		Play.SaveExitAndPlay("scene01");
 		SwordHung();
-		NoExceptions();
+		Play.NoExceptions();
 	}
 
 	[Fact]
@@ -72,19 +48,19 @@ public class SceneStateTests
 	{
 		Play.ResumeIn("Hal", "scene05");
 		Play.Click("zone_HOG_05");
-		Until("hog05");
+		Play.Until("hog05");
 		Play.Click("h_chest_key");
 		Play.Click("h_chest_lock");
 		foreach (int n in new[] { 4, 0, 7 }) Play.Click("btn_seif_" + n);
 		Host.Wait(1f);
 		Play.Click("Previus");
-		Until("scene05");
+		Play.Until("scene05");
 
 		Play.Click("zone_HOG_05");
-		Until("hog05");
+		Play.Until("hog05");
 		Assert.True(GameObject.Find("h_chest_lock").GetComponent<MassApply>().State);
 		Assert.Null(GameObject.Find("seif"));
-		NoExceptions();
+		Play.NoExceptions();
 	}
 
 	[Fact]
@@ -94,17 +70,17 @@ public class SceneStateTests
 		CoreGame.SaveProfile.SaveInventory("ico_bulb", 1, 1);
 		CoreGame.SaveProfile.LoadInventory();
 		Play.Click("zone_MI");
-		Until("MI_4_10");
+		Play.Until("MI_4_10");
 		Play.Click("Slot_1");
 		Play.Click("StarGame");
 
-		SaveExitAndPlay("scene10");
+		Play.SaveExitAndPlay("scene10");
 		Play.Click("zone_MI");
-		Until("MI_4_10");
+		Play.Until("MI_4_10");
 		Assert.True(GlobalConstant.Game_4);
 		Assert.False(GameObject.Find("StarGame").GetComponent<Collider2D>().enabled);
 		Assert.Equal(2, Camera.main.GetComponent<Game_04>().Wire_1.Count);
 		Assert.True(GameObject.Find("left_1").GetComponent<SpriteRenderer>().enabled);
-		NoExceptions();
+		Play.NoExceptions();
 	}
 }

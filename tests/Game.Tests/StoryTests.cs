@@ -130,12 +130,7 @@ public class StoryTests
 		Host.Wait(2f);
 		Pick("i14_grib1");
 
-		Play.Click("Menu");
-		Play.Button("Save and exit");
-		Host.Wait(2f);
-		Play.Click("btn_Play");
-		Host.Wait(2f);
-		Assert.Equal("scene14", Application.loadedLevelName);
+		Play.SaveExitAndPlay("scene14");
 		Assert.Null(GameObject.Find("zona_dialog1"));
 		Assert.Null(GameObject.Find("i14_sickle"));
 		Assert.Null(GameObject.Find("a14_grib"));

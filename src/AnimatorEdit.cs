@@ -4,7 +4,7 @@ using UnityEngine;
 using System.Collections;
 
  
-public class AnimatorEdit {
+public static class AnimatorEdit {
     public delegate void Click();
     public static event Click OnClicked;
     public static event Click ClickedClear;
@@ -16,7 +16,7 @@ public class AnimatorEdit {
     /// OnClicked subscribers stay attached, so each removes itself, while ClickedClear is cleared
     /// after firing. Exceptions from handlers are written to a dump instead of being thrown.
     /// </summary>
-    public static IEnumerator FinishAnimation(Transform t, string name) 
+    public static IEnumerator FinishAnimation(this Transform t, string name) 
     {
 
         t.GetComponent<Animator>().Play(name);
@@ -45,7 +45,7 @@ public class AnimatorEdit {
   
 
 
-    public static void StartAnimation(Transform t, string name) {
+    public static void StartAnimation(this Transform t, string name) {
         try {
             t.GetComponent<Animator>().Play(name);
         }

@@ -37,8 +37,8 @@ public class Click_firstgate : MonoBehaviour
 
                 GameObject.Find("FullBlock").GetComponent<Collider2D>().enabled=true;
                 AnimatorEdit.OnClicked += Z1;
-                StartCoroutine(AnimatorEdit.FinishAnimation(GameObject.Find("red_dogs20").transform, "red_ogivlyaet"));
-                AnimatorEdit.StartAnimation(GameObject.Find("dogs20").transform, "dogs_ogivaut");
+                StartCoroutine(GameObject.Find("red_dogs20").transform.FinishAnimation("red_ogivlyaet"));
+                GameObject.Find("dogs20").transform.StartAnimation("dogs_ogivaut");
                 GameObject.Find("red_dogs201").GetComponent<PlayClip>().Play();
             }
             else

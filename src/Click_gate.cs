@@ -25,7 +25,7 @@ public class Click_gate : MonoBehaviour
                 GameObject.Find("vorota2").GetComponent<SpriteRenderer>().enabled=false;
                 GameObject.Find("FullBlock").GetComponent<Collider2D>().enabled=true;
                 AnimatorEdit.OnClicked += Z1;
-                StartCoroutine(AnimatorEdit.FinishAnimation(GameObject.Find("recovery20").transform, "open_vorota"));
+                StartCoroutine(GameObject.Find("recovery20").transform.FinishAnimation("open_vorota"));
             }
             else
                 StartCoroutine(GameObject.Find(CoreGame.player.currSlot).GetComponent<PickInventory>().GoHome());

@@ -56,7 +56,7 @@ public class Events_19 : MonoBehaviour
     IEnumerator Z1(){yield return null;
         GameObject.Find("FullBlock").GetComponent<Collider2D>().enabled=true;
         AnimatorEdit.OnClicked += Z2;
-        StartCoroutine(AnimatorEdit.FinishAnimation(GameObject.Find("portal").transform, "portal_poyavilsya"));
+        StartCoroutine(GameObject.Find("portal").transform.FinishAnimation("portal_poyavilsya"));
     }
 
     /// <summary>
@@ -70,11 +70,11 @@ public class Events_19 : MonoBehaviour
     }
 
     IEnumerator Z3(){yield return null;
-        AnimatorEdit.StartAnimation(GameObject.Find("kot_dialog").transform, "StartCat");
+        GameObject.Find("kot_dialog").transform.StartAnimation("StartCat");
         GameObject.Find("FullBlock").GetComponent<Collider2D>().enabled=true;
         AnimatorEdit.OnClicked += Z4;
-        StartCoroutine(AnimatorEdit.FinishAnimation(GameObject.Find("portal").transform, "kotnazad_vportal"));
-        AnimatorEdit.StartAnimation(GameObject.Find("Elizabet").transform, "ushla_s_kotom");
+        StartCoroutine(GameObject.Find("portal").transform.FinishAnimation("kotnazad_vportal"));
+        GameObject.Find("Elizabet").transform.StartAnimation("ushla_s_kotom");
     }
 
     /// <summary>
@@ -113,7 +113,7 @@ public class Events_19 : MonoBehaviour
     IEnumerator Z7()
     {//диалог-тупик
         yield return null;
-        AnimatorEdit.StartAnimation(GameObject.Find("Elizabet").transform, "tusit");
+        GameObject.Find("Elizabet").transform.StartAnimation("tusit");
     }
     IEnumerator Z8()
     {//лопата взята

@@ -30,7 +30,7 @@ public class Fen_meat : Apply
         StartCoroutine(GameObject.Find(CoreGame.player.currSlot).GetComponent<PickInventory>().GoHome());
         CoreGame.SaveProfile.SaveAnimationState("fenix_razmorozka","state_meat", Application.loadedLevelName);
         AnimatorEdit.OnClicked += Z1;
-        StartCoroutine(AnimatorEdit.FinishAnimation(GameObject.Find("fenix_razmorozka").transform, "fire_razmorozka"));
+        StartCoroutine(GameObject.Find("fenix_razmorozka").transform.FinishAnimation("fire_razmorozka"));
         GameObject.Find("fenix_razmorozka1").GetComponent<PlayClip>().Play();
     }
 

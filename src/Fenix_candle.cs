@@ -22,7 +22,7 @@ public class Fenix_candle : Apply
         StartCoroutine(GameObject.Find(CoreGame.player.currSlot).GetComponent<PickInventory>().GoHome());
         CoreGame.SaveProfile.SaveAnimationState("fenix_besedka","state_podsvech_light", Application.loadedLevelName);
         AnimatorEdit.OnClicked += Z1;
-        StartCoroutine(AnimatorEdit.FinishAnimation(GameObject.Find("fenix_besedka").transform, "fire_podsvechnik"));
+        StartCoroutine(GameObject.Find("fenix_besedka").transform.FinishAnimation("fire_podsvechnik"));
         GameObject.Find("fenix_besedka1").GetComponent<PlayClip>().Play();
     }
 

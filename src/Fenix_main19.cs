@@ -19,7 +19,7 @@ public class Fenix_main19 : Apply
         CoreGame.SaveProfile.SaveXML(gameObject.name,Application.loadedLevelName);
         StartCoroutine(GameObject.Find(CoreGame.player.currSlot).GetComponent<PickInventory>().GoHome());
         CoreGame.SaveProfile.SaveAnimationState("recovery","recovery_light", Application.loadedLevelName);
-        AnimatorEdit.StartAnimation(GameObject.Find("fenix19").transform, "fenix_fire");
+        GameObject.Find("fenix19").transform.StartAnimation("fenix_fire");
         GameObject.Find("fenix_191").GetComponent<PlayClip>().Play();
         // A fresh AnimationObject is added on every apply; FinishAnim releases FullBlock, so the
         // unblock depends on that animation ending.

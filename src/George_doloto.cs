@@ -22,7 +22,7 @@ public class George_doloto : Apply
         GameObject.Find(CoreGame.player.currSlot).GetComponent<PickInventory>().CleanInventory();
         CoreGame.SaveProfile.SaveAnimationState("statuya","state_doloto", Application.loadedLevelName);
         AnimatorEdit.OnClicked += Z1;
-        StartCoroutine(AnimatorEdit.FinishAnimation(GameObject.Find("statuya").transform, "set_doloto"));
+        StartCoroutine(GameObject.Find("statuya").transform.FinishAnimation("set_doloto"));
     }
 
     void Z1(){

@@ -22,7 +22,7 @@ public class George_molotok : Apply
         CoreGame.SaveProfile.SaveInventory("ico_golddisk",1,1);
         GameObject.Find(CoreGame.player.currSlot).GetComponent<PickInventory>().CleanInventory();
         AnimatorEdit.OnClicked += Z1;
-        StartCoroutine(AnimatorEdit.FinishAnimation(GameObject.Find("statuya").transform, "molotok"));
+        StartCoroutine(GameObject.Find("statuya").transform.FinishAnimation("molotok"));
     }
 
     void Z1(){

@@ -25,7 +25,7 @@ public class Keys_zamok : Apply
         GameObject.Find(CoreGame.player.currSlot).GetComponent<PickInventory>().CleanInventory();
         CoreGame.SaveProfile.SaveAnimationState("zamok_elisabet","state_keys", Application.loadedLevelName);
         AnimatorEdit.OnClicked += Z1;
-        StartCoroutine(AnimatorEdit.FinishAnimation(GameObject.Find("zamok_elisabet").transform, "set_keys"));
+        StartCoroutine(GameObject.Find("zamok_elisabet").transform.FinishAnimation("set_keys"));
     }
 
     void Z1(){

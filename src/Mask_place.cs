@@ -23,7 +23,7 @@ public class Mask_place : Apply
         GameObject.Find(CoreGame.player.currSlot).GetComponent<PickInventory>().CleanInventory();
         CoreGame.SaveProfile.SaveAnimationState("biust","state_open", Application.loadedLevelName);
         AnimatorEdit.OnClicked += Z1;
-        StartCoroutine(AnimatorEdit.FinishAnimation(GameObject.Find("biust").transform, "setmask"));
+        StartCoroutine(GameObject.Find("biust").transform.FinishAnimation("setmask"));
     }
 
     void Z1(){

@@ -27,7 +27,7 @@ public class Meat_dogs : MonoBehaviour
             if(CoreGame.player.itemInHand==string.Empty){
                 GameObject.Find("FullBlock").GetComponent<Collider2D>().enabled=true;
                 AnimatorEdit.OnClicked += Z1;
-                StartCoroutine(AnimatorEdit.FinishAnimation(GameObject.Find("dogs20").transform, "richat"));
+                StartCoroutine(GameObject.Find("dogs20").transform.FinishAnimation("richat"));
             }
             else if(CoreGame.player.itemInHand==_itemName ){
                 GameObject.Find("FullBlock").GetComponent<Collider2D>().enabled=true;
@@ -49,7 +49,7 @@ public class Meat_dogs : MonoBehaviour
                 GameObject.Find("zone_KP_dogs").GetComponent<KP_action>().eventFullClose += () => {
                     GameObject.Find("dogs_na_maine1").GetComponent<PlayClip>().Play();   
                 };
-                StartCoroutine(AnimatorEdit.FinishAnimation(GameObject.Find("dogs_na_maine").transform, "pobegali_za_myasom"));
+                StartCoroutine(GameObject.Find("dogs_na_maine").transform.FinishAnimation("pobegali_za_myasom"));
             }
             else{
                 StartCoroutine(GameObject.Find(CoreGame.player.currSlot).GetComponent<PickInventory>().GoHome());

@@ -19,7 +19,7 @@ public class Podsv_place : Apply
         CoreGame.SaveProfile.SaveXML("zone_MI_maze", "Collider", Application.loadedLevelName);
         GameObject.Find(CoreGame.player.currSlot).GetComponent<PickInventory>().CleanInventory();
         AnimatorEdit.OnClicked += Z1;
-        StartCoroutine(AnimatorEdit.FinishAnimation(GameObject.Find("recovery20").transform, "set_podsechnik"));
+        StartCoroutine(GameObject.Find("recovery20").transform.FinishAnimation("set_podsechnik"));
     }
 
     void Z1()

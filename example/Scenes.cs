@@ -157,7 +157,16 @@ public static partial class Scenes
 		Make("MenuAgain", windows.transform, typeof(MenuAgain));
 		Make("ChoiseMove", windows.transform, typeof(ChoiseMove));
 
-		Make("GlobalMap", ui, typeof(GlobalMap));
+		// The map: a pin for each location scene and its close button.
+		GameObject map = Make("GlobalMap", ui, typeof(GlobalMap));
+		for (int i = 0; i <= 38; i++)
+		{
+			string n = i == 0 ? "scene" : "scene" + i.ToString("00");
+			GameObject pin = Make(n, map.transform, new Vector3(-3.5f + i % 8, 2f - i / 8, -0.1f), typeof(SpriteRenderer), typeof(BoxCollider2D));
+			pin.AddComponent<Location>().nameLevel = n;
+			pin.AddComponent<HintMap>().ready = true;
+		}
+		Make("map_close", map.transform, new Vector3(4.2f, 2.6f, -0.1f), typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(CloseMap));
 	}
 
 	/// <summary>

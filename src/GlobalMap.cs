@@ -36,33 +36,9 @@ public class GlobalMap : MonoBehaviour
 		if (transform.parent == null)
 			DontDestroyOnLoad(gameObject);
 
-		// Without scene data the pins and the close button are built here.
-		if (GetComponentsInChildren<Location>(true).Length == 0)
-		{
-			for (int i = 0; i <= 38; i++)
-			{
-				string n = i == 0 ? "scene" : "scene" + i.ToString("00");
-				GameObject pin = AddChild(n, new Vector3(-3.5f + (i % 8), 2f - (i / 8), -0.1f));
-				pin.AddComponent<Location>().nameLevel = n;
-				pin.AddComponent<HintMap>().ready = true;
-			}
-		}
-		if (GetComponentInChildren<CloseMap>() == null)
-			AddChild("map_close", new Vector3(4.2f, 2.6f, -0.1f)).AddComponent<CloseMap>();
-
 		Open = false;
 		Opened = false;
 		transform.position = HidePosition;
-	}
-
-	GameObject AddChild(string n, Vector3 localPos)
-	{
-		GameObject g = new GameObject(n);
-		g.transform.parent = transform;
-		g.transform.localPosition = localPos;
-		g.AddComponent<SpriteRenderer>();
-		g.AddComponent<BoxCollider2D>();
-		return g;
 	}
 
 	/// <summary>

@@ -66,7 +66,7 @@ public static partial class Scenes
 		{
 			Make("dnevnik", null, new Vector3(-1, -1, 0), typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(AudioSource), typeof(Dnevnik_grab));
 			Make("a14_diary_shadow", null, new Vector3(-1, -1.1f, 0.1f), typeof(SpriteRenderer));
-			GameObject card = Make("ie_15_card", null, new Vector3(30, 30, 0), typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(AudioSource));
+			GameObject card = Make("ie_15_card", null, new Vector3(30, 30, 0), typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(AudioSource), typeof(CloseIE));
 			Make("text", card.transform, new Vector3(0, 0, -0.1f), typeof(TextMesh), typeof(MeshRenderer));
 			InfoScreen ie = Make("ie_15", null, new Vector3(2, 1, 0), typeof(BoxCollider2D), typeof(HintInScene), typeof(InfoScreen)).GetComponent<InfoScreen>();
 			ie.IE = card;

@@ -37,7 +37,6 @@ public class InfoScreen : MonoBehaviour
     public event WindowPickItem.CloseMove Action;
 	private void Start()
 	{
-		if (IE.GetComponent<CloseIE>() == null) IE.AddComponent<CloseIE>();
 		// Stored texts hold a literal backslash-n, which is turned into real newlines here.
 		if (ID_text != string.Empty)
 		{

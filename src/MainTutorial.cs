@@ -17,8 +17,8 @@ public class MainTutorial : MonoBehaviour
         {
             showTutor = value;
 
-            // The collider follows the value only while tutorials are on in NORMAL mode; the next
-            // line still turns it off on hide whenever the mode is NORMAL.
+            // The collider follows the value only while tutorials are on, no diary or map is open or
+            // opening and this is not the main menu; the next line still turns it off on hide then.
             if (GlobalConstant.Tutorial && (!BaseDiary.BD.open && !BaseDiary.BD.Opened && !GlobalMap.GM.Open && !GlobalMap.GM.Opened && Application.loadedLevelName != "MainMenu")) { GetComponent<Collider2D>().enabled = value; }
             if (!ShowTutorial && (!BaseDiary.BD.open && !BaseDiary.BD.Opened && !GlobalMap.GM.Open && !GlobalMap.GM.Opened && Application.loadedLevelName != "MainMenu")) { GetComponent<Collider2D>().enabled = false; }
             
@@ -83,7 +83,7 @@ public class MainTutorial : MonoBehaviour
     private void Update()
     {
         // A tip with KP set shows only while a KP is open, and one without it only while none is
-        // open, in both cases only in NORMAL mode.
+        // open, in both cases only while no diary or map is open or opening, outside the main menu.
         if (GlobalConstant.Tutorial && ShowTutorial && !KP && !GlobalConstant._KPopened && (!BaseDiary.BD.open && !BaseDiary.BD.Opened && !GlobalMap.GM.Open && !GlobalMap.GM.Opened && Application.loadedLevelName != "MainMenu")  || GlobalConstant.Tutorial && ShowTutorial && KP && GlobalConstant._KPopened && (!BaseDiary.BD.open && !BaseDiary.BD.Opened && !GlobalMap.GM.Open && !GlobalMap.GM.Opened && Application.loadedLevelName != "MainMenu"))
         {
             GetComponent<Collider2D>().enabled = true;

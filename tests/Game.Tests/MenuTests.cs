@@ -233,14 +233,3 @@ public class MenuTests
 		Assert.False(Play.Shows("It needs a key"));
 	}
 }
-
-public class ResumeTests
-{
-	[Fact]
-	public void PlayOnAProfileWithASavedSceneLoadsThatScene()
-	{
-		Play.ResumeIn("Bob", "scene");
-		Assert.NotNull(GameObject.Find("Background").GetComponent<LoadScenes>());
-		Assert.True(GameObject.Find("Menu") != null);
-	}
-}

@@ -127,7 +127,6 @@ namespace UnityEngine
 	/// <summary>A box around the object's position: size times its scale, or the sprite's size.</summary>
 	public class Collider2D : Behaviour
 	{
-		public bool isTrigger;
 		internal virtual Vector2 Size
 		{
 			get
@@ -263,7 +262,7 @@ namespace UnityEngine
 	{
 		public AudioClip clip;
 		public float volume = 1f;
-		public bool loop, mute, playOnAwake = true, ignoreListenerPause;
+		public bool loop, playOnAwake = true, ignoreListenerPause;
 		bool playing, paused;
 		float elapsed, lastTime;
 		internal void Advance()
@@ -279,7 +278,6 @@ namespace UnityEngine
 		public bool isPlaying { get { Advance(); return playing && !paused; } }
 		public float time { get { Advance(); return elapsed; } set { elapsed = value; } }
 		public void Play() { Advance(); playing = clip != null; paused = false; elapsed = 0; }
-		public void Play(ulong delay) { Play(); }
 		public void Stop() { Advance(); playing = false; paused = false; elapsed = 0; }
 		public void Pause() { Advance(); paused = true; }
 	}
@@ -296,7 +294,6 @@ namespace UnityEngine
 		public void Stop() { playing = false; }
 		public void Clear() { }
 		public bool IsAlive() { return playing; }
-		public bool IsAlive(bool withChildren) { return playing; }
 	}
 
 	public class TextMesh : Component

@@ -44,31 +44,24 @@ namespace UnityEngine
 		public Color textColor = Color.black;
 	}
 
-	public class RectOffset
-	{
-		public int left, right, top, bottom;
-		public RectOffset() { }
-		public RectOffset(int left, int right, int top, int bottom) { this.left = left; this.right = right; this.top = top; this.bottom = bottom; }
-	}
-
 	public class GUIStyle
 	{
 		public string name = "";
 		public GUIStyleState normal = new GUIStyleState(), hover = new GUIStyleState(), active = new GUIStyleState(), focused = new GUIStyleState();
 		public TextAnchor alignment;
 		public Vector2 contentOffset;
-		public float fixedHeight, fixedWidth;
+		public float fixedHeight;
 		public Font font;
 		public int fontSize;
-		public bool wordWrap, richText = true, stretchWidth, stretchHeight;
+		public bool wordWrap;
 		public GUIStyle() { }
 		public GUIStyle(GUIStyle other)
 		{
 			if (other == null) return;
 			name = other.name;
 			normal = Copy(other.normal); hover = Copy(other.hover); active = Copy(other.active); focused = Copy(other.focused);
-			alignment = other.alignment; contentOffset = other.contentOffset; fixedHeight = other.fixedHeight; fixedWidth = other.fixedWidth;
-			font = other.font; fontSize = other.fontSize; wordWrap = other.wordWrap; richText = other.richText;
+			alignment = other.alignment; contentOffset = other.contentOffset; fixedHeight = other.fixedHeight;
+			font = other.font; fontSize = other.fontSize; wordWrap = other.wordWrap;
 		}
 		static GUIStyleState Copy(GUIStyleState s) { return new GUIStyleState { background = s.background, textColor = s.textColor }; }
 		public static GUIStyle none { get { return new GUIStyle(); } }
@@ -79,7 +72,7 @@ namespace UnityEngine
 	public class GUISkin : Object
 	{
 		public GUIStyle box = new GUIStyle(), button = new GUIStyle(), label = new GUIStyle(), textField = new GUIStyle(), window = new GUIStyle();
-		public GUIStyle horizontalScrollbar = new GUIStyle(), horizontalScrollbarThumb = new GUIStyle(), verticalScrollbar = new GUIStyle();
+		public GUIStyle horizontalScrollbar = new GUIStyle(), horizontalScrollbarThumb = new GUIStyle();
 		public GUIStyle toggle = new GUIStyle();
 		public Font font;
 	}

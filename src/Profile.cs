@@ -56,6 +56,7 @@ public class Profile
                         MenuOptions.MO.vol_3 = .5f;
                         
                         PlayerPrefs.SetInt(name + "_SystemCursor", 0);
+                        GlobalConstant.SystemCursors = false;
                         
                         PlayerPrefs.SetInt(name + "_CompliteGame", 0);
                         

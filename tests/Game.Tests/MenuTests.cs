@@ -121,6 +121,14 @@ public class MenuTests
 		Play.Button("Ok");
 		Assert.False(Play.Shows("Full screen"));
 		Assert.True(MainMenu.MM.ShowWindow);
+
+		// A new profile starts with the game's cursor, so its first click on the toggle turns the system cursor on.
+		Play.Click("btn_Profile");
+		Play.Button("Create");
+		Play.CreateProfile("Bob");
+		Play.Click("btn_Options");
+		ClickWindow(420, 469);
+		Assert.Equal(1, PlayerPrefs.GetInt("Bob_SystemCursor"));
 	}
 
 	[Fact]

@@ -260,7 +260,7 @@ public class LoadGame : LoadScenes {
 		
 		if(NAME_GAME!=""){
 			if(NAME_GAME == "GAME_9"){
-				if(!GameObject.Find("block").GetComponent<Collider2D>().enabled){
+				if(!GameObject.Find("StartGame").GetComponent<Collider2D>().enabled){
 					if(!GameObject.Find("i21mi_fang").GetComponent<Collider2D>().enabled){
 						GlobalConstant.Game_9 = true;
 						RecoveryHint.RH.SetActive(false);

@@ -114,6 +114,10 @@ public class MiniGameTests2
 	public void TheChipFollowsItsPathAndTheCardsSwapThenTheFangIsFree()
 	{
 		Enter("Cid", "scene21", "zone_MI", "MI_9_21", "ico_fishka", "ico_kamen");
+		// Before the chip is placed the game is not started: the hourglass points at the starter and wins nothing.
+		Host.Wait(1.5f);
+		Play.Click("GUI_hourglass");
+		Assert.DoesNotContain("<i21mi_fang>Collider</i21mi_fang>", Save("Cid"));
 		Use("ico_kamen", "StartGame");
 		Assert.True(Play.Shows("That is not a game chip."));
 		Use("ico_fishka", "StartGame");

@@ -324,7 +324,8 @@ public static partial class Scenes
 	{
 		MiniGame("scene34", "GAME_13", "Camera_13", () =>
 		{
-			Make("StartGame", null, new Vector3(0, 3, 0), typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(HintInScene), typeof(StartGame_13));
+			// The starter wants an empty hand; its ComplexHint holds a blank item that no inventory item matches.
+			Blank(Make("StartGame", null, new Vector3(0, 3, 0), typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(ComplexHint), typeof(StartGame_13)).GetComponent<ComplexHint>());
 			Make("Ekran_MI", null, new Vector3(0, 0, 3), typeof(SpriteRenderer), typeof(Animator));
 			Hookup[] hooks = new Hookup[5];
 			for (int i = 1; i <= 4; i++)

@@ -224,6 +224,7 @@ public class MiniGameTests2
 		Assert.Null(GameObject.Find("planwet"));
 		Assert.True(Visible("door_open"));
 		Assert.Contains("<scene35>openActivate</scene35>", Save("Fay"));
+		Play.NoExceptions();
 	}
 
 	[Fact]

@@ -54,6 +54,8 @@ public static partial class Scenes
 			MainApply apply = hook.AddComponent<MainApply>();
 			apply.needItem = Resources.Load<Sprite>("GUI_materials/ico_shpaga");
 			apply.name3 = apply.needItem;
+			apply._askItem_ID = "s01_ask_hook";
+			apply._notItem_ID = "s01_not_hook";
 			apply.AO = new List<MainApply.ActionObject>
 			{
 				new MainApply.ActionObject { name = "a01_hook", nameScenes = "", Param = MainApply.Parametrs.Delet },

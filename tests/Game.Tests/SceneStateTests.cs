@@ -25,10 +25,18 @@ public class SceneStateTests
 	public void ASolvedStepIsAsLeftAfterAnExitTheBackButtonAndAResumeFromTheMenu()
 	{
 		Play.ResumeIn("Eve", "scene01");
+		Play.Click("zApply_sword");
+		Assert.True(Play.Shows("Something could hang on this hook."));
+		CoreGame.SaveProfile.SaveInventory("ico_kamen", 1, 1);
+		CoreGame.SaveProfile.LoadInventory();
+		Play.Click("Slot_1");
+		Play.Click("zApply_sword");
+		Assert.True(Play.Shows("That won't hang on the hook."));
+		Host.Wait(1f);
 		Play.Click("i01_shpaga");
 		Play.Click("BtnWindowIco");
 		Host.Wait(3f);
-		Play.Click("Slot_1");
+		Play.Click("Slot_2");
 		Play.Click("zApply_sword");
 		Host.Wait(1f);
 

@@ -116,11 +116,12 @@ namespace UnityEngine
 			while (Time.unscaledTime < end - 1e-4f) Frame();
 		}
 
-		/// <summary>Clicks the object (it needs an enabled collider): down in the next frame, up in the one after; the mouse stands on it.</summary>
+		/// <summary>Clicks the object (it needs an enabled collider): the mouse moves onto it for a frame, goes down in the next, up in the one after.</summary>
 		public static void Click(GameObject go) { Click(go, 0); }
 		public static void Click(GameObject go, int button)
 		{
 			Input.mouse = ScreenPointOf(go);
+			Frame();
 			clickTarget = go; clickPending = true; clickButton = button;
 			Frame();
 			if (upTarget != null) Frame();
@@ -133,7 +134,7 @@ namespace UnityEngine
 			return cam != null ? cam.WorldToScreenPoint(go.transform.position) : new Vector3(Screen.width / 2f, Screen.height / 2f, 0);
 		}
 
-		/// <summary>Clicks the top-most enabled 2D collider at the world point, if any; returns its object.</summary>
+		/// <summary>Clicks the top-most enabled 2D collider at the world point, if any (the mouse moves there a frame first); returns its object.</summary>
 		public static GameObject ClickAt(Vector3 world)
 		{
 			GameObject hit = Object.FindObjectsOfType<Collider2D>()
@@ -141,8 +142,7 @@ namespace UnityEngine
 				.OrderByDescending(c => { SpriteRenderer sr = c.GetComponent<SpriteRenderer>(); return sr != null ? sr.sortingOrder : 0; })
 				.ThenBy(c => c.transform.position.z)
 				.Select(c => c.gameObject).FirstOrDefault();
-			Camera cam = Camera.main;
-			Input.mouse = cam != null ? cam.WorldToScreenPoint(world) : Vector3.zero;
+			MoveMouse(world);
 			clickTarget = hit; clickPending = true; clickButton = 0;
 			Frame();
 			if (upTarget != null) Frame();
@@ -157,10 +157,11 @@ namespace UnityEngine
 			Frame();
 		}
 
-		/// <summary>Clicks the screen at a GUI point (y down from the top).</summary>
+		/// <summary>Clicks the screen at a GUI point (y down from the top), the mouse standing there a frame first.</summary>
 		public static void ClickScreen(Vector2 guiPoint)
 		{
 			Input.mouse = new Vector3(guiPoint.x, Screen.height - guiPoint.y, 0);
+			Frame();
 			clickPending = true; clickButton = 0; clickTarget = null;
 			Frame();
 		}

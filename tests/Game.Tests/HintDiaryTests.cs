@@ -89,7 +89,6 @@ public class HintDiaryTests
 	{
 		Resume("scene15", 2, new string[0]);
 		Play.Click("GUI_loupe");
-		Host.MoveMouse(new Vector3(3, -2, 0));
 		Host.ClickAt(new Vector3(3, -2, 0));
 		Host.Wait(2f);
 		Assert.Equal("Nothing hidden here.", Message());
@@ -97,7 +96,6 @@ public class HintDiaryTests
 		Assert.Equal("HiddenObject", GameObject.Find("s15_hidden").tag);
 
 		Play.Click("GUI_loupe");
-		Host.MoveMouse(At("s15_hidden"));
 		Host.ClickAt(At("s15_hidden"));
 		Host.Wait(2f);
 		Assert.Equal("HINT", GameObject.Find("s15_hidden").tag);

@@ -67,7 +67,6 @@ public class StoryTests
 		Talk();
 		Assert.True(GlobalConstant._lupeInHand);
 		Vector3 spot = GameObject.Find("s00_hidden").transform.position;
-		Host.MoveMouse(spot);
 		Host.ClickAt(spot);
 		Assert.True(GameObject.Find("s00_hidden").GetComponent<Collider2D>().enabled);
 

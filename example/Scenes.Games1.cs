@@ -84,8 +84,6 @@ public static partial class Scenes
 	public static void Entry03() { Location("scene02", Game2Entry); }
 	public static void Entry06() { Location("scene05", Game3Entry); }
 	public static void Entry10() { Location("scene09", Game4Entry); }
-	public static void Entry14() { Location("scene13", Game5Entry); }
-	public static void Entry16() { Location("scene15", Game6Entry); }
 
 	/// <summary>scene02: the covered picture and the zone that opens the strip game.</summary>
 	public static void Game1Entry()
@@ -130,16 +128,22 @@ public static partial class Scenes
 	{
 		EntryZone("MI_5_14", "Game_05_camera");
 		Make("zona_bog2", null, new Vector3(1, -2, 0), typeof(BoxCollider2D));
-		Hidden("zona_bog3", null, new Vector3(1, -2, 0.1f), typeof(BoxCollider2D));
-		Hidden("zona_dialog2", null, new Vector3(-2, 0, 0), typeof(BoxCollider2D), typeof(EventPick));
 	}
 
-	/// <summary>scene16: the tiled floor's zone; the barrel close-up and the pipe come with the win.</summary>
+	/// <summary>
+	/// scene16: the tiled floor's zone; the win opens the barrel's close-up, whose barrel (bochka)
+	/// opens its tube and shows the pipe to pick (Events_16).
+	/// </summary>
 	public static void Game6Entry()
 	{
 		EntryZone("MI_6_16", "Game_06_camera");
-		Hidden("zone_KP_bochka", null, new Vector3(-2, 1, 0), typeof(BoxCollider2D), typeof(HintInScene));
-		Hidden("i16_truba", null, new Vector3(2, -1, 0), typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(HintInScene))
+		GameObject kp = Story.CloseUp("zone_KP_bochka", "zKP_bochka", new Vector3(-2, 1, 0));
+		GameObject.Find("zone_KP_bochka").GetComponent<Collider2D>().enabled = false;
+		Make("bochka", kp.transform, typeof(SpriteRenderer), typeof(Animator));
+		Make("bochka_tube", kp.transform, new Vector3(0, 0, -0.1f), typeof(SpriteRenderer));
+		Hidden("bochka_kp1", kp.transform, new Vector3(0, 0, -0.2f), typeof(SpriteRenderer));
+		Hidden("predmet_kp1", kp.transform, new Vector3(0.5f, 0, -0.3f), typeof(SpriteRenderer));
+		Hidden("i16_truba", kp.transform, new Vector3(0.5f, 0, -0.4f), typeof(BoxCollider2D), typeof(HintInScene))
 			.AddComponent<PickItem>().icoObject = Resources.Load<Texture2D>("GUI_materials/ico_truba");
 	}
 

@@ -83,7 +83,8 @@ public static partial class Scenes
 
 	/// <summary>
 	/// The gipsy camp (scene14): the woman's first talk hands over the sickle (Events_14), the
-	/// sickle cuts the mushrooms in the tub (Sickle_kadka); her later talks wait behind closed zones.
+	/// sickle cuts the mushrooms in the tub (Sickle_kadka); her later talks wait behind closed zones:
+	/// the mended mirror (mini-game 5) opens the portal and the second talk, which frees the key.
 	/// </summary>
 	public static void Scene14()
 	{
@@ -99,11 +100,12 @@ public static partial class Scenes
 			foreach (string later in new[] { "zona_dialog2", "zona_dialog3" })
 			{
 				GameObject z = Make(later, null, new Vector3(-2, 0, 0.1f), typeof(SpriteRenderer), typeof(BoxCollider2D));
-				Story.Talk(z, "dialog_14_1");
+				Story.Talk(z, later.Replace("zona_dialog", "dialog_14_"));
 				z.AddComponent<EventPick>();
 				z.GetComponent<Collider2D>().enabled = false;
 			}
 			Story.Item("i14_sickle", "ico_sickle", new Vector3(-1.5f, -1, 0), false);
+			Story.Item("i14_strangekey", "ico_strangekey", new Vector3(-1.5f, -1.5f, 0), false).AddComponent<HintInScene>();
 			foreach (string bog in new[] { "zona_bog1", "zona_bog3", "zona_bog5" })
 				Make(bog, null, new Vector3(1, -2, 0), typeof(BoxCollider2D)).GetComponent<Collider2D>().enabled = false;
 
@@ -139,7 +141,6 @@ public static partial class Scenes
 			Make("myshket", null, new Vector3(-2, -0.5f, 0.5f), typeof(SpriteRenderer)).GetComponent<SpriteRenderer>().enabled = false;
 			Make("kniga_zakruta", null, new Vector3(-2, 0, 0.5f), typeof(SpriteRenderer));
 			Make("kniga_otkruta", null, new Vector3(-2, 0, 0.6f), typeof(SpriteRenderer)).GetComponent<SpriteRenderer>().enabled = false;
-			Make("zone_MI", null, new Vector3(0, 2, 0), typeof(BoxCollider2D));
 		});
 	}
 

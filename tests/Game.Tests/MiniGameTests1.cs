@@ -217,7 +217,7 @@ public class MiniGameTests1
 	[Fact]
 	public void ShardsPutInTheirPlacesMendTheMirrorThatOpensTheBog()
 	{
-		Enter("Eve", "scene14", Scenes.Entry14, "MI_5_14", "ico_oskolok", "ico_strip");
+		Enter("Eve", "scene14", null, "MI_5_14", "ico_oskolok", "ico_strip");
 		Start("StartGame", "ico_strip", "That is not a mirror shard.", "ico_oskolok");
 		Host.Wait(2f);
 		Assert.True(Shown("shard_1"));
@@ -237,13 +237,23 @@ public class MiniGameTests1
 		Assert.Null(GameObject.Find("zona_bog2"));
 		Assert.True(Active("zona_bog3"));
 		Assert.Contains("<MI_result>plavaet_ie</MI_result>", Save("Eve"));
+		// The portal opens and the gipsy's second talk starts by itself; it frees her key.
+		Host.Wait(2f);
+		Assert.True(Play.Shows("The gipsy: the mirror speaks again. Here is the key it showed me."), string.Join(" | ", Host.Texts()));
+		for (int i = 0; i < 10 && Host.ClickButton(" "); i++) Host.Wait(0.2f);
+		Host.Wait(0.5f);
+		Play.Click("i14_strangekey");
+		Play.Click("BtnWindowIco");
+		Host.Wait(3f);
+		Assert.Contains("ico_strangekey", Save("Eve"));
+		Assert.True(Active("zona_dialog3"));
 		Play.NoExceptions();
 	}
 
 	[Fact]
 	public void TilesSwappedToTheirPicturesOpenTheBarrel()
 	{
-		Enter("Fay", "scene16", Scenes.Entry16, "MI_6_16");
+		Enter("Fay", "scene16", null, "MI_6_16");
 		Assert.True(Play.Shows("Mini-game 6"));
 		Sprite second = GameObject.Find("room_2").GetComponent<Room>().mainForm;
 		Play.Click("room_3"); Play.Click("room_3");
@@ -257,13 +267,20 @@ public class MiniGameTests1
 		Assert.True(Active("zone_KP_bochka"));
 		Assert.True(GameObject.Find("i16_truba").GetComponent<HintInScene>().State);
 		Assert.Null(Camera.main.GetComponent<Game_06_camera>());
+		// Back in the hall the barrel's close-up opens by itself and its tube frees the pipe.
+		Host.Wait(2f);
+		Play.Click("i16_truba");
+		Play.Click("BtnWindowIco");
+		Host.Wait(3f);
+		Assert.Contains("ico_truba", Save("Fay"));
+		Assert.Null(GameObject.Find("bochka_tube"));
 		Play.NoExceptions();
 	}
 
 	[Fact]
 	public void AFullHintSkipsTheTiles()
 	{
-		Enter("Gus", "scene16", Scenes.Entry16, "MI_6_16");
+		Enter("Gus", "scene16", null, "MI_6_16");
 		Assert.False(Active("GUI_hourglass"));
 		Host.Wait(1.5f);
 		Play.Click("GUI_hourglass");

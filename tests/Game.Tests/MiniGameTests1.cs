@@ -240,11 +240,8 @@ public class MiniGameTests1
 		// The portal opens and the gipsy's second talk starts by itself; it frees her key.
 		Host.Wait(2f);
 		Assert.True(Play.Shows("The gipsy: the mirror speaks again. Here is the key it showed me."), string.Join(" | ", Host.Texts()));
-		for (int i = 0; i < 10 && Host.ClickButton(" "); i++) Host.Wait(0.2f);
-		Host.Wait(0.5f);
-		Play.Click("i14_strangekey");
-		Play.Click("BtnWindowIco");
-		Host.Wait(3f);
+		Play.Talk();
+		Play.Pick("i14_strangekey");
 		Assert.Contains("ico_strangekey", Save("Eve"));
 		Assert.True(Active("zona_dialog3"));
 		Play.NoExceptions();
@@ -269,9 +266,7 @@ public class MiniGameTests1
 		Assert.Null(Camera.main.GetComponent<Game_06_camera>());
 		// Back in the hall the barrel's close-up opens by itself and its tube frees the pipe.
 		Host.Wait(2f);
-		Play.Click("i16_truba");
-		Play.Click("BtnWindowIco");
-		Host.Wait(3f);
+		Play.Pick("i16_truba");
 		Assert.Contains("ico_truba", Save("Fay"));
 		Assert.Null(GameObject.Find("bochka_tube"));
 		Play.NoExceptions();

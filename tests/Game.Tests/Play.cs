@@ -93,6 +93,22 @@ public static class Play
 		Host.Wait(0.5f);
 	}
 
+	/// <summary>Clicks through the open talk's lines until it closes.</summary>
+	public static void Talk()
+	{
+		Host.Wait(0.6f);
+		for (int i = 0; i < 10 && Host.ClickButton(" "); i++) Host.Wait(0.2f);
+		Host.Wait(0.5f);
+	}
+
+	/// <summary>Picks the item and takes it from its window into the inventory.</summary>
+	public static void Pick(string item)
+	{
+		Click(item);
+		Click("BtnWindowIco");
+		Host.Wait(3f);
+	}
+
 	/// <summary>No script threw since the test began (the engine logs what scripts throw); shows the first that did.</summary>
 	public static void NoExceptions()
 	{

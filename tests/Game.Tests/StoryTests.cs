@@ -6,21 +6,6 @@ using Xunit;
 
 public class StoryTests
 {
-	/// <summary>Clicks through the open talk's lines until it closes.</summary>
-	static void Talk()
-	{
-		Host.Wait(0.6f);
-		for (int i = 0; i < 10 && Host.ClickButton(" "); i++) Host.Wait(0.2f);
-		Host.Wait(0.5f);
-	}
-
-	static void Pick(string item)
-	{
-		Play.Click(item);
-		Play.Click("BtnWindowIco");
-		Host.Wait(3f);
-	}
-
 	/// <summary>A profile whose save holds these items and says it is in the scene; Play resumes there.</summary>
 	static void Resume(string profile, string scene, params string[] items)
 	{
@@ -62,9 +47,9 @@ public class StoryTests
 		Play.Click("map_on_click");
 		Host.Wait(4f);
 		Play.Click("zone_bratavan_1");
-		Talk();
+		Play.Talk();
 		Host.Wait(2.5f);
-		Talk();
+		Play.Talk();
 		Assert.True(GlobalConstant._lupeInHand);
 		Vector3 spot = GameObject.Find("s00_hidden").transform.position;
 		Host.ClickAt(spot);
@@ -122,12 +107,12 @@ public class StoryTests
 		Resume("Gil", "scene14");
 		Play.Click("zona_dialog1");
 		Assert.True(GameObject.Find("i14_sickle").GetComponent<Collider2D>().enabled);
-		Talk();
-		Pick("i14_sickle");
+		Play.Talk();
+		Play.Pick("i14_sickle");
 		Play.Click("Slot_1");
 		Play.Click("zApply_sickle1");
 		Host.Wait(2f);
-		Pick("i14_grib1");
+		Play.Pick("i14_grib1");
 
 		Play.SaveExitAndPlay("scene14");
 		Assert.Null(GameObject.Find("zona_dialog1"));
@@ -153,7 +138,7 @@ public class StoryTests
 		Play.Click("Slot_1");
 		Play.Click("zApply_dragon");
 		Host.Wait(1.5f);
-		Pick("i16_pistol");
+		Play.Pick("i16_pistol");
 		Assert.Equal("scene16", Application.loadedLevelName);
 		Assert.Null(GameObject.Find("zone_book"));
 		Assert.Null(GameObject.Find("myshket"));
@@ -166,11 +151,11 @@ public class StoryTests
 	{
 		Resume("End", "scene38", "ico_rope38");
 		Play.Click("zone_KP_falldude");
-		Talk();
+		Play.Talk();
 		Play.Click("Slot_1");
 		Play.Click("zApply_rope38");
 		Host.Wait(1.5f);
-		Talk();
+		Play.Talk();
 		Assert.Equal(1, PlayerPrefs.GetInt("End_CompliteGame"));
 		Play.Button("Skip");
 		Host.Wait(1f);

@@ -84,7 +84,8 @@ public static partial class Scenes
 	/// <summary>
 	/// The gipsy camp (scene14): the woman's first talk hands over the sickle (Events_14), the
 	/// sickle cuts the mushrooms in the tub (Sickle_kadka); her later talks wait behind closed zones:
-	/// the mended mirror (mini-game 5) opens the portal and the second talk, which frees the key.
+	/// the mended mirror (mini-game 5) opens the portal and the second talk, which frees the key;
+	/// the key opens the third talk, which frees the knife.
 	/// </summary>
 	public static void Scene14()
 	{
@@ -106,6 +107,7 @@ public static partial class Scenes
 			}
 			Story.Item("i14_sickle", "ico_sickle", new Vector3(-1.5f, -1, 0), false);
 			Story.Item("i14_strangekey", "ico_strangekey", new Vector3(-1.5f, -1.5f, 0), false).AddComponent<HintInScene>();
+			Story.Item("i14_bognoj", "ico_bognoj", new Vector3(-1, -1.5f, 0), false);
 			foreach (string bog in new[] { "zona_bog1", "zona_bog3", "zona_bog5" })
 				Make(bog, null, new Vector3(1, -2, 0), typeof(BoxCollider2D)).GetComponent<Collider2D>().enabled = false;
 

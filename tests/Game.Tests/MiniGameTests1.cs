@@ -244,6 +244,17 @@ public class MiniGameTests1
 		Play.Pick("i14_strangekey");
 		Assert.Contains("ico_strangekey", Save("Eve"));
 		Assert.True(Active("zona_dialog3"));
+		// The key opens her third talk, which frees the knife.
+		Play.Click("zona_dialog3");
+		Play.Talk();
+		Assert.Contains("<i14_bognoj>Collider</i14_bognoj>", Save("Eve"));
+		Assert.Contains("<zona_bog5>Collider</zona_bog5>", Save("Eve"));
+		Play.Click("i14_bognoj");
+		Assert.True(Play.Shows("Knife"), string.Join(" | ", Host.Texts()));
+		Play.Click("BtnWindowIco");
+		Host.Wait(3f);
+		Assert.Contains("<i14_bognoj>EnabledOff</i14_bognoj>", Save("Eve"));
+		Assert.Contains("ico_bognoj", Save("Eve"));
 		Play.NoExceptions();
 	}
 

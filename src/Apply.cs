@@ -187,6 +187,7 @@ public class Apply : MonoBehaviour
 			{
 				D.Element ("MAIN").Element("TEXT").Element(item).SetAttributeValue ("RU", data[item]);
 				D.Save ("WS_content.xml");
+				xml.Load("WS_content.xml");
 			}
 			else 
 			{
@@ -194,6 +195,7 @@ public class Apply : MonoBehaviour
 				xe.SetAttribute ("RU",data[item]);
 				xml.SelectSingleNode ("MAIN").SelectSingleNode ("TEXT").AppendChild (xe);
 				xml.Save ("WS_content.xml");
+				D = XDocument.Load("WS_content.xml");
 			}
 		}
 	}

@@ -16,9 +16,15 @@ public class Blockirator_script : MonoBehaviour {
         {
             _CurrentKP = value;
             if(value==null)
+            {
+                StopCoroutine("ShowBack");
                 StartCoroutine("HideBack");
+            }
             else
+            {
+                StopCoroutine("HideBack");
                 StartCoroutine("ShowBack");
+            }
         }
     }
     public bool Show;

@@ -291,6 +291,7 @@ namespace UnityEngine
 			IEnumerator e = result as IEnumerator;
 			return e == null ? null : Runtime.StartCoroutine(this, e, method);
 		}
+		public void StopCoroutine(string method) { Runtime.StopCoroutines(this, method); }
 
 		public void Invoke(string method, float time) { Runtime.AddInvoke(this, method, time); }
 

@@ -176,10 +176,10 @@ namespace UnityEngine
 			Step(co);
 			return co;
 		}
-		internal static void StopCoroutines(MonoBehaviour owner)
+		internal static void StopCoroutines(MonoBehaviour owner, string method = null, Coroutine only = null)
 		{
 			foreach (Coroutine co in coroutines.ToArray())
-				if (co.owner == (object)owner) { co.done = true; coroutines.Remove(co); }
+				if (co.owner == (object)owner && (method == null || co.method == method) && (only == null || co == only)) Finish(co);
 		}
 		static bool Waiting(Coroutine co, bool endOfFrame)
 		{

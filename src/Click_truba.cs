@@ -26,6 +26,7 @@ public class Click_truba : MonoBehaviour {
                 // scene is left mid-animation.
                 CoreGame.SaveProfile.SaveXML("zClick_truba", Application.loadedLevelName);
                 CoreGame.SaveProfile.SaveAnimationState("lestnitca", "state_truba_freee", Application.loadedLevelName);
+                CoreGame.SaveProfile.SaveXML("i05_scope03", "Collider", Application.loadedLevelName);
 
                 StartCoroutine(AnimatorEdit.FinishAnimation(GameObject.Find("lestnitca").transform, "truba_free"));
             }

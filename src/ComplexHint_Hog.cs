@@ -42,8 +42,11 @@ public class ComplexHint_Hog : HintInScene
 
         ao.PlayAnimation("hint_in_panel");
 
-        Vector3 to = new Vector3 (AI.transform.position.x, AI.transform.position.y, hour.position.z);
-        iTween.MoveTo(effect.gameObject, iTween.Hash("x", to.x, "y", to.y, "time", 1f, "easetype", iTween.EaseType.linear));
+        if (AI != null)
+        {
+            Vector3 to = new Vector3 (AI.transform.position.x, AI.transform.position.y, hour.position.z);
+            iTween.MoveTo(effect.gameObject, iTween.Hash("x", to.x, "y", to.y, "time", 1f, "easetype", iTween.EaseType.linear));
+        }
 
         yield return null;
     }

@@ -63,7 +63,7 @@ public class ComplexPick : MoveInScreen {
 			this.GetComponent<SpriteRenderer>().enabled = false;
 			StartCoroutine("CursorItem");
 		}
-		} else if (this.GetComponentInParent<ActivationZone>() != null && CoreGame.player.itemInHand == string.Empty) {
+		} else if (this.GetComponentInParent<ActivationZone>() != null && CoreGame.player.itemInHand == string.Empty && CP == null) {
 			GameObject.Find("inventory_hog").collider2D.enabled = false;
 			CoreGame.player.itemInHand = Main.name;
 			this.collider2D.enabled = false;

@@ -89,6 +89,7 @@ public class StartWindow
     {
         if (ShowWindow)
         {
+            GUI.enabled = !(selectWindow && boxSelectProfile.Contains(Event.current.mousePosition));
             // Start sequence shared by every play button: hide the menu, fix the profile, ensure
             // its save exists, raise the inventory, then load a level. The save must exist before
             // CurrentScenes reads it.
@@ -661,6 +662,7 @@ public class StartWindow
             }
             // Drawn after all menu buttons so the panel and its controls are painted over them.
             // The menu buttons are still drawn and checked every frame while the panel is open.
+            GUI.enabled = true;
             if (selectWindow)
             {
                 // Reuses the menu background texture as the panel backdrop. It is loaded in the

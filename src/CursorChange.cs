@@ -340,7 +340,7 @@ public class CursorChange : MonoBehaviour
 
 	void  ShowCursorScaleSystem(Texture2D[] arr)
 	{
-		GUI.DrawTexture (new Rect (mousePos.x + (scale.x * 64 - scale.x * 64 * 1)/2, Screen.height - mousePos.y + (scale.y * 64 - scale.y * 64 * 1)/2, 1 * scale.x * 64, 1    * scale.y * 64), arr [currentFrame]);
+		GUI.DrawTexture (new Rect (mousePos.x + (scale.x * 64 - scale.x * 64 * 1)/2, Screen.height - mousePos.y + (scale.y * 64 - scale.y * 64 * 1)/2, 1 * scale.x * 64, 1    * scale.y * 64), arr [0]);
 	}
 
 	void  ShowInventory(Texture2D[] arr)

@@ -42,7 +42,7 @@ public class DebrisPick : MonoBehaviour
 		void OnMouseEnter ()
 		{
 				if (Game_05_camera.pickPart==false) {
-						// Only set on hover, so OnMouseExit or OnMouseDown without a prior enter
+						// Only set on hover, so OnMouseExit without a prior enter
 						// would hit a null mt.
 						mt = GetComponent<SpriteRenderer> ().material;
 						mt.shader = Shader.Find ("Particles/Alpha Blended");
@@ -64,7 +64,8 @@ public class DebrisPick : MonoBehaviour
 						Game_05_camera.pickPart = true;
 						CursorChange.Cursor.Off = true;
 						try {		
-								mt.shader = Shader.Find ("Sprites/Default");
+								if (mt != null)
+										mt.shader = Shader.Find ("Sprites/Default");
 			
 								foreach (Collider2D col in GameObject.Find("debrisUncollect").GetComponentsInChildren<Collider2D>()) {
 										col.enabled=false;

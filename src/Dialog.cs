@@ -89,7 +89,8 @@ public class Dialog : MonoBehaviour {
 			else {
                 AnimatorEdit.ClearSoundEvent();
 				// Text longer than countSymbols is split on spaces into pages of at most 130
-				// characters each; OnGUI then shows them one per click through currCompositMsg.
+				// characters each, except that a longer single word gets a page of its own;
+				// OnGUI then shows them one per click through currCompositMsg.
 				if(CurrentDialog.text.Length > countSymbols){
 					string _msg = string.Empty;
 					
@@ -98,14 +99,13 @@ public class Dialog : MonoBehaviour {
 					for(int i = 0; i < _words.Length; i++) {
 						// The +1 counts the space prepended to every word, so each page starts
 						// with a leading space.
-						if(_msg.Length + _words[i].Length + 1 <= countSymbols) {
+						if(_msg.Length + _words[i].Length + 1 <= countSymbols || _msg.Length == 0) {
 							_msg += " " + _words[i];
 						}
 						else {
 							// Stepping i back makes the word that did not fit be tried again at
-							// the start of the next, empty page. A single word longer than
-							// countSymbols never fits an empty page, so this loop would not
-							// advance past it.
+							// the start of the next, empty page. An empty page always takes the
+							// next word, so a word longer than countSymbols gets its own page.
 							i--;
 							compositList.Add(_msg);
 							_msg = string.Empty;

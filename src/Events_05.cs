@@ -48,7 +48,9 @@ public class Events_05 : MonoBehaviour {
         };
         // The three lastPick handlers show the broken ladder and hide a05_ladder_down, so
         // whichever of these items is picked last opens the ladder.
-        GameObject.Find ("i05_puzzle02").GetComponent<LastPick>().lastPick += () =>
+        GameObject puzzleLast = GameObject.Find ("i05_puzzle02");
+        if (puzzleLast != null)
+        puzzleLast.GetComponent<LastPick>().lastPick += () =>
             {
                 GameObject.Find("LESTNICA_BROKEN").GetComponent<ShowAsk>().OnMouseDown();
                 GameObject.Find ("LESTNICA_BROKEN").GetComponent<SpriteRenderer>().enabled = true;
@@ -61,7 +63,9 @@ public class Events_05 : MonoBehaviour {
                 GameObject.Find("a05_ladder_down").GetComponent<SpriteRenderer>().enabled = false;
                 CoreGame.SaveProfile.SaveXML("a05_ladder_down", WriteAndReadXML.Parametrs.SpriteOff, Application.loadedLevelName);
         };
-        GameObject.Find ("i05_greben").GetComponent<LastPick>().lastPick += () =>
+        GameObject grebenLast = GameObject.Find ("i05_greben");
+        if (grebenLast != null)
+        grebenLast.GetComponent<LastPick>().lastPick += () =>
         {
                 GameObject.Find("LESTNICA_BROKEN").GetComponent<ShowAsk>().OnMouseDown();
                 GameObject.Find ("LESTNICA_BROKEN").GetComponent<SpriteRenderer>().enabled = true;
@@ -73,7 +77,9 @@ public class Events_05 : MonoBehaviour {
                 GameObject.Find("a05_ladder_down").GetComponent<SpriteRenderer>().enabled = false;
                 CoreGame.SaveProfile.SaveXML("a05_ladder_down", WriteAndReadXML.Parametrs.SpriteOff, Application.loadedLevelName);
         };
-        GameObject.Find ("i05_scope03").GetComponent<LastPick>().lastPick += () =>
+        GameObject scopeLast = GameObject.Find ("i05_scope03");
+        if (scopeLast != null)
+        scopeLast.GetComponent<LastPick>().lastPick += () =>
         {
                 GameObject.Find("LESTNICA_BROKEN").GetComponent<ShowAsk>().OnMouseDown();
                 GameObject.Find ("LESTNICA_BROKEN").GetComponent<SpriteRenderer>().enabled = true;

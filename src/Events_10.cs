@@ -52,8 +52,12 @@ public class Events_10 : MonoBehaviour {
 	}
 	void Update() {
 		GameObject shkaf = GameObject.Find("zone_KP_shkaf");
-		// Runs every frame while the zone exists, adding Shkaf_close again each time.
-		if (shkaf != null) shkaf.GetComponent<KP_action>().eventCloseKP += Shkaf_close;
+		// Runs every frame while the zone exists, so Shkaf_close is removed before it is added:
+		// one copy stays attached, and it comes back after each close clears the event.
+		if (shkaf != null) {
+			shkaf.GetComponent<KP_action>().eventCloseKP -= Shkaf_close;
+			shkaf.GetComponent<KP_action>().eventCloseKP += Shkaf_close;
+		}
 	}
 	void Shkaf_close() {
 		StartCoroutine(_Shkaf_close());

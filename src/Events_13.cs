@@ -65,6 +65,7 @@ public class Events_13:MonoBehaviour//Класс для остальных со�
         SaveProfile.SaveAnimationState("hog","hog_on","scene12");
         SaveProfile.SaveXML("zona_HOG","Collider","scene12");
         GameObject.Find("tyflya").SetActive(false);
+        SaveProfile.SaveXML("tyflya","EnabledOff",Application.loadedLevelName);
     }
 
     IEnumerator Z3()
@@ -78,6 +79,7 @@ public class Events_13:MonoBehaviour//Класс для остальных со�
     {
         yield return null;
         AnimatorEdit.StartAnimation(GameObject.Find("Ape").transform,"state_last_kadr_no_handle");
+        SaveProfile.SaveAnimationState("Ape","state_last_kadr_no_handle",Application.loadedLevelName);
     }
     IEnumerator Z5()
     {

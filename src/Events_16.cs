@@ -114,6 +114,7 @@ public bool CheckMI1
 	IEnumerator Z4(){
 		yield return null;
 		GameObject.Find ("garpyn").SetActive (false);
+		CoreGame.SaveProfile.SaveXML ("garpyn", "EnabledOff", Application.loadedLevelName);
 		// Saves the KotelBlast entry with no state argument after hiding the harpoon.
 		CoreGame.SaveProfile.SaveXML ("KotelBlast", Application.loadedLevelName);
 	}

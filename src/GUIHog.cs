@@ -160,6 +160,7 @@ public class GUIHog : MonoBehaviour {
 			for(int i = 0; i < 9; i++) {
 				Vector3 oldPos = Camera.main.WorldToScreenPoint(pLabels[i].position);
 				posLabels[i].transform.position = new Vector3(oldPos.x*1/Screen.width, oldPos.y*1/Screen.height,0);
+				posLabelsShadow[i].transform.position = new Vector3(oldPos.x*1/Screen.width, oldPos.y*1/Screen.height,-0.01f);
 			}
 			yield return null;
 		}
@@ -174,6 +175,7 @@ public class GUIHog : MonoBehaviour {
 			for(int i = 0; i < 9; i++) {
 				Vector3 oldPos = Camera.main.WorldToScreenPoint(pLabels[i].position);
 				posLabels[i].transform.position = new Vector3(oldPos.x*1/Screen.width, oldPos.y*1/Screen.height,0);
+				posLabelsShadow[i].transform.position = new Vector3(oldPos.x*1/Screen.width, oldPos.y*1/Screen.height,-0.01f);
 			}
 			yield return null;
 		}

@@ -103,19 +103,18 @@ public class GUI_main : MonoBehaviour
     }
     void IconsUpdate()
     {
-        // Empty slots refill from itemList by index; with fewer than three collected items this
-        // indexing throws.
-        if (ico1 == null & GlobalConstant.InHand == 0)
+        // Empty slots refill from itemList by index; slots without a matching item stay empty.
+        if (ico1 == null & GlobalConstant.InHand == 0 & itemList.Count > 0)
         {
             ico1 = itemList[0]._itemIcon;
             GlobalConstant._button_1 = false;
         }
-        if (ico2 == null & GlobalConstant.InHand == 0)
+        if (ico2 == null & GlobalConstant.InHand == 0 & itemList.Count > 1)
         {
             ico2 = itemList[1]._itemIcon;
             GlobalConstant._button_2 = false;
         }
-        if (ico3 == null & GlobalConstant.InHand == 0)
+        if (ico3 == null & GlobalConstant.InHand == 0 & itemList.Count > 2)
         {
             ico3 = itemList[2]._itemIcon;
             GlobalConstant._button_3 = false;

@@ -35,7 +35,7 @@ public class GameKey : MonoBehaviour {
 
 	void Update()
 	{
-		if(Input.GetMouseButtonDown(1) && GK != null)
+		if(Input.GetMouseButtonDown(1) && GK != null && Move)
 		{
 			OffKeys();
 		}
@@ -57,6 +57,7 @@ public class GameKey : MonoBehaviour {
 		Move = true;
 		GameObject go = GameObject.Find("MainKey");
 		go.GetComponent<SpriteRenderer>().sprite = Keys;
+		go.GetComponent<SpriteRenderer>().enabled = true;
 		float z = go.transform.position.z;
 		// Move is cleared by OffKeys or by a lock click, which ends this loop and parks MainKey
 		// off screen at (30,30).

@@ -56,10 +56,12 @@ public class HINT_check : MonoBehaviour {
                         }
                     }
                 }
-                // With no enabled hints Count is 0, the range returns 0, and indexing the empty
-                // list throws.
-                _index = Random.Range(0, curHint.Count);
-                _hintBody.transform.position = curHint[_index].transform.position;
+                // With no enabled hints the marker stays where it is.
+                if (curHint.Count > 0)
+                {
+                    _index = Random.Range(0, curHint.Count);
+                    _hintBody.transform.position = curHint[_index].transform.position;
+                }
                 hints = null;
                 // The list is emptied after each press so picks never carry over.
                 curHint.Clear();
@@ -85,8 +87,11 @@ public class HINT_check : MonoBehaviour {
                         }
                     }
                 }
-                _index = Random.Range(0, curHint.Count);
-                _hintBody.transform.position = curHint[_index].transform.position;
+                if (curHint.Count > 0)
+                {
+                    _index = Random.Range(0, curHint.Count);
+                    _hintBody.transform.position = curHint[_index].transform.position;
+                }
                 hints = null;
                 curHint.Clear();
             }

@@ -43,7 +43,8 @@ public class Ingame_Menu_Script : MonoBehaviour
         }
         if (GUI.Button(new Rect(25, 125, 100, 25), "Exit"))
         {
-            // Scene index 1 is loaded without restoring the time scale.
+            // Scene index 1 is loaded after restoring the time scale.
+            Time.timeScale = 1;
             Application.LoadLevel(1);
             ingame = false;
             visible1 = false;

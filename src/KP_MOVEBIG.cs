@@ -77,6 +77,8 @@ public class KP_MOVEBIG : MonoBehaviour
 
             yield return null;
         }
+        if (!open)
+            yield break;
         GameObject.Find("Blockirator").GetComponent<Blockirator_script>().enabled = true;
 
         // Collider switching must come after the panel reaches full size so clicks cannot reach a

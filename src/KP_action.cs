@@ -212,6 +212,7 @@ public class KP_action : MonoBehaviour
         GlobalConstant.current_KP_action = null;
         
         GlobalConstant._KPopened = false;
+        Camera.main.cullingMask = KP_close;
         GameObject.Find("Blockirator").GetComponent<Collider2D>().enabled = false;
         GameObject.Find("Blockirator").GetComponent<SpriteRenderer>().color = new Color(0f, 0f, 0f, 0f);
         PlaneKP.transform.localScale = new Vector3(0.18f, 1f, 0.18f);

@@ -23,6 +23,14 @@ public class Lupa : MonoBehaviour {
     {
 	    
 	}
+
+    void Update()
+    {
+        if (GlobalConstant._lupeInHand)
+        {
+            _DistToTarg();
+        }
+    }
 	
     void OnMouseDown()
     {

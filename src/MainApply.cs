@@ -15,6 +15,7 @@ public class MainApply : Apply{
     public List<SaveAnim> SA = new List<SaveAnim>();
     public List<SaveParam> SP = new List<SaveParam>();
     public bool ClearItem = true;
+    private int waitCount;
  
     
     #region Класс для описания объектов
@@ -99,10 +100,12 @@ public class MainApply : Apply{
             }
         //    Инициализация анимаций
         foreach (PlayAnimation f in PA) {
-            // Each waiting animation subscribes WaitAnimation again. Every subscription removes
-            // itself on its first call.
+            // WaitAnimation is subscribed once and counts the waiting animations. It removes
+            // itself when the last one has ended.
             if (f.WaitFinish) {
-                AnimatorEdit.OnClicked += new AnimatorEdit.Click(WaitAnimation);
+                if (waitCount++ == 0) {
+                    AnimatorEdit.OnClicked += new AnimatorEdit.Click(WaitAnimation);
+                }
                 StartCoroutine(AnimatorEdit.FinishAnimation(f.transf, f.nameAnimation));
             }
             else {
@@ -199,10 +202,13 @@ public class MainApply : Apply{
     #endregion
     #region Обработка событий ожидающих анимацию
     /// <summary>
-    /// This runs when an awaited animation ends and applies only the entries marked waitAnimation
-    /// in the current scene.
+    /// This runs when an awaited animation ends and, after the last one, applies only the entries
+    /// marked waitAnimation in the current scene.
     /// </summary>
     private void WaitAnimation() {
+        if (--waitCount > 0) {
+            return;
+        }
         AnimatorEdit.OnClicked -= new AnimatorEdit.Click(WaitAnimation);
         foreach (ActionObject f in AO) {
             if (f.nameScenes == Application.loadedLevelName) {

@@ -39,9 +39,12 @@ public class MassApply : apply {
 			GameObject.Find("FullBlock").GetComponent<Collider2D>().enabled = true;
 			CoreGame.SaveProfile.SaveParam(this.name, "MassApply", "State", this.State, Camera.main.GetComponent<GUIHog>().Type_HOG +"_"+ Application.loadedLevelName);
 			
-			AnimatorEdit.OnClicked += new AnimatorEdit.Click(delegate{
+			AnimatorEdit.Click onClick = null;
+			onClick = new AnimatorEdit.Click(delegate{
 				GameObject.Find("FullBlock").GetComponent<Collider2D>().enabled = false;
+				AnimatorEdit.OnClicked -= onClick;
 			});
+			AnimatorEdit.OnClicked += onClick;
 			
 			StartCoroutine(AnimatorEdit.FinishAnimation(massApplys[i].animator.transform, massApplys[i].nameClip));
 			// finishClip is saved to restore the finished pose on reload.

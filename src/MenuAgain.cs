@@ -28,19 +28,21 @@ public class MenuAgain : MonoBehaviour
         set
         {
             Calculation();
+            if (fade != null) StopCoroutine(fade);
             if (value)
             {
-                StartCoroutine(Show());
+                fade = StartCoroutine(Show());
             }
             else
             {
-                StartCoroutine(Hide());
+                fade = StartCoroutine(Hide());
             }
             Enabled = value;
         }
     }
     protected bool showWindow, Enabled;
     private float alpha = 0;
+    private Coroutine fade;
 
     /// <summary>
     /// Hides the main menu first so its buttons stop reacting while the prompt is open.

@@ -292,6 +292,7 @@ namespace UnityEngine
 			return e == null ? null : Runtime.StartCoroutine(this, e, method);
 		}
 		public void StopCoroutine(string method) { Runtime.StopCoroutines(this, method); }
+		public void StopCoroutine(Coroutine routine) { if (routine != null) Runtime.StopCoroutines(this, null, routine); }
 
 		public void Invoke(string method, float time) { Runtime.AddInvoke(this, method, time); }
 

@@ -54,6 +54,7 @@ public class MenuCredits : MonoBehaviour
         set
         {
             Calculation();
+            StopAllCoroutines();
             if (value)
             {
                 StartCoroutine(Show());

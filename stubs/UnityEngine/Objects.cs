@@ -293,6 +293,7 @@ namespace UnityEngine
 		}
 		public void StopCoroutine(string method) { Runtime.StopCoroutines(this, method); }
 		public void StopCoroutine(Coroutine routine) { if (routine != null) Runtime.StopCoroutines(this, null, routine); }
+		public void StopAllCoroutines() { Runtime.StopCoroutines(this); }
 
 		public void Invoke(string method, float time) { Runtime.AddInvoke(this, method, time); }
 

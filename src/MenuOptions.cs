@@ -192,7 +192,7 @@ public class MenuOptions : MonoBehaviour
         FullScreenResolution = maxResol;
         // Above 768 pixels high, windowed mode uses the largest listed resolution no taller than
         // 768 whose aspect is within 0.3 of the full-screen one. If none matches,
-        // InWindowResolution stays zero-sized.
+        // the 80% rule below is used instead.
         if (maxResol.height > 768)
         {
             for (int i = Screen.resolutions.Length - 1; i >= 0; i--)
@@ -204,9 +204,9 @@ public class MenuOptions : MonoBehaviour
                 }
             }
         }
-        else
+        if (InWindowResolution.width == 0)
         {
-            // On displays 768 high or less, the windowed size is 80% of the best matching mode,
+            // On displays 768 high or less, or when no mode matched above, the windowed size is 80% of the best matching mode,
             // e.g. 1366x768 becomes 1092x614.
             for (int i = Screen.resolutions.Length - 1; i >= 0; i--)
             {

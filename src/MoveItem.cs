@@ -16,6 +16,10 @@ public class MoveItem : MonoBehaviour {
 	/// Starts dragging this piece; only one piece is tracked through currMoveItem at a time.
 	/// </summary>
 	public void OnMouseDown () {
+		if(currMoveItem != null && currMoveItem != this){
+			currMoveItem.StopCoroutine("MovePart");
+			currMoveItem.CanselItem();
+		}
 		currMoveItem = this;
 		main = gameObject;
 		CoreGame.player.itemInHand = Main.name;	// предмет в руках

@@ -53,8 +53,10 @@ public class Movie : MonoBehaviour {
 
 		playing = false;														//Конец проигрывания фильма
 		foreach(AudioSource Aaa in AS){
-			if(Aaa != null)
+			if(Aaa != null){
 			Aaa.enabled = true;
+			Aaa.UnPause();
+			}
 		}
 		audio.enabled = false;
 

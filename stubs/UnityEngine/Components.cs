@@ -280,6 +280,7 @@ namespace UnityEngine
 		public void Play() { Advance(); playing = clip != null; paused = false; elapsed = 0; }
 		public void Stop() { Advance(); playing = false; paused = false; elapsed = 0; }
 		public void Pause() { Advance(); paused = true; }
+		public void UnPause() { Advance(); paused = false; }
 	}
 
 	public class ParticleSystem : Component

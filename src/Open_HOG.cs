@@ -48,7 +48,7 @@ using System.Collections;
         {
             if (_isHOG)
             {
-                Destroy(Camera.main.GetComponent<GUIHog>());
+                DestroyImmediate(Camera.main.GetComponent<GUIHog>());
             }
             // Open runs at most once and is then cleared.
             if (Open != null)

@@ -43,7 +43,7 @@ public class PartTower : MonoBehaviour
     void OnMouseEnter()
     {
         // Hover is shown only on top parts while nothing is selected; currentMT must be set.
-        if (PT == null && curInTower == currentMT.currentEmpty)
+        if (PT == null && currentMT != null && curInTower == currentMT.currentEmpty)
         {
             Effect.material.shader = Shader.Find("Particles/Alpha Blended");
             Effect.material.SetColor("_TintColor", new Color(0.7f, 0.7f, 0.7f, 1f));

@@ -29,6 +29,7 @@ public class PickHog : apply
 			{
 				GetComponent<SpriteRenderer>().enabled = true;
 				CoreGame.SaveProfile.SaveXML(name, WriteAndReadXML.Parametrs.SpriteOn, Camera.main.GetComponent<GUIHog>().Type_HOG + "_" + Application.loadedLevelName);
+				GameObject.Find("FullBlock").GetComponent<Collider2D>().enabled = false;
 			}
 			else
 			{

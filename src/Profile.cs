@@ -178,7 +178,11 @@ public class Profile
         }
         catch (System.Exception ex)
         {
-            System.IO.File.AppendAllText(p + "/dumps/dump_" + name + ".ws", ex.Message);
+            try
+            {
+                System.IO.File.AppendAllText(p + "/dumps/dump_" + name + ".ws", ex.Message);
+            }
+            catch { }
             Debug.Log(ex.Message);
         }
     }
@@ -187,9 +191,8 @@ public class Profile
     {
         foreach (string s in GetListProfile())
         {
-            // Case-insensitive only in part: lowercasing one side matches when the other side is
-            // already lowercase. Names with mixed case in both can still collide.
-            if (s == newname || s.ToLower() == newname || s == newname.ToLower())
+            // Names are compared without regard to case.
+            if (s == newname || s.ToLower() == newname.ToLower())
                 return true;
         }
         return false;

@@ -987,8 +987,8 @@ public class WriteAndReadXML
 		{
 			foreach (XmlNode item in node.ChildNodes) 
 			{
-					if (XmlConvert.ToBoolean(item.Attributes.GetNamedItem ("State").Value.ToLower())
-						&&XmlConvert.ToBoolean(item.Attributes.GetNamedItem ("Ready").Value.ToLower())) 
+					if (item.Attributes.GetNamedItem ("State").Value != string.Empty && XmlConvert.ToBoolean(item.Attributes.GetNamedItem ("State").Value.ToLower())
+						&& item.Attributes.GetNamedItem ("Ready").Value != string.Empty && XmlConvert.ToBoolean(item.Attributes.GetNamedItem ("Ready").Value.ToLower())) 
 					{
 						return "Active";
 					}

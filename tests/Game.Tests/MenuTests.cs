@@ -135,6 +135,13 @@ public class MenuTests
 	public void CreditsTurnTheirPagesAndExitAsksYesOrNo()
 	{
 		Play.StartWithProfile("Anna");
+		// Ok while the window still fades in closes it.
+		Host.Click(GameObject.Find("btn_Credits"));
+		Assert.True(Host.ClickButton("Ok"));
+		Host.Wait(1f);
+		Assert.False(Play.Shows("Producer's name"));
+		Assert.True(MainMenu.MM.ShowWindow);
+
 		Play.Click("btn_Credits");
 		Assert.True(Play.Shows("Producer's name"));
 		ClickWindow(883, 559);

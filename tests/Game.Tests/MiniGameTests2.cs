@@ -234,7 +234,13 @@ public class MiniGameTests2
 		Move("key_1", "lock_2");
 		Assert.True(Visible("key_1"));
 		Assert.True(Visible("lock_2"));
-		Move("key_1", "lock_1", 2f);
+		// The carried key shows again after the wrong lock sent it back; a right click while it
+		// flies into its lock does not undo the opening.
+		Play.Click("key_1");
+		Assert.True(Visible("MainKey"));
+		Play.Click("lock_1");
+		Host.Click(GameObject.Find("key_2"), 1);
+		Host.Wait(2f);
 		Assert.NotNull(GameObject.Find("lock_1_open"));
 		Assert.False(GameObject.Find("key_1").GetComponent<Collider2D>().enabled);
 		Move("key_2", "lock_2", 2f);

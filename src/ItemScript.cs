@@ -75,20 +75,19 @@ public class ItemScript : MonoBehaviour
     { _stopFun = false; }
     void MoveToBut()
     {
-        bool ugu = true;
         // PosX above 0.01 keeps movement going until it nears the left edge.
-        if (_start == ugu & PosX > 0.01f & GlobalConstant._butNum == 1)
+        if (_start & PosX > 0.01f & GlobalConstant._butNum == 1)
         {
             // Uses the fixed time step, so the speed does not follow the actual frame rate.
             PosX = Mathf.Lerp(PosX, GlobalConstant._button_1_coor.x, 5f * Time.fixedDeltaTime);
             PosY = Mathf.Lerp(PosY, GlobalConstant._button_1_coor.y, 5f * Time.fixedDeltaTime);
         }
-        else if (_start == ugu & PosX > 0.01f & GlobalConstant._butNum == 2)
+        else if (_start & PosX > 0.01f & GlobalConstant._butNum == 2)
         {
             PosX = Mathf.Lerp(PosX, GlobalConstant._button_2_coor.x, 5f * Time.fixedDeltaTime);
             PosY = Mathf.Lerp(PosY, GlobalConstant._button_2_coor.y, 5f * Time.fixedDeltaTime);
         }
-        else if (_start == ugu & PosX > 0.01f & GlobalConstant._butNum == 3)
+        else if (_start & PosX > 0.01f & GlobalConstant._butNum == 3)
         {
             PosX = Mathf.Lerp(PosX, GlobalConstant._button_3_coor.x, 5f * Time.fixedDeltaTime);
             PosY = Mathf.Lerp(PosY, GlobalConstant._button_3_coor.y, 5f * Time.fixedDeltaTime);

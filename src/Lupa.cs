@@ -64,14 +64,13 @@ public class Lupa : MonoBehaviour {
 
     private void _DistToTarg()
     {
-        bool boool = true;
         _mouPos = Input.mousePosition;
         // The depth is fixed at 10 units so the screen point maps to the scene plane.
         _mouPos.z = 10f;
         _mouPos = Camera.main.ScreenToWorldPoint(_mouPos);
         // Dividing by 5 means a world distance under 0.3 counts as found.
         dist = Vector3.Distance(_hidObj, _mouPos) / 5f;
-        if (dist < 0.06f & GlobalConstant._lupeInHand == boool)
+        if (dist < 0.06f & GlobalConstant._lupeInHand)
         {
             GlobalConstant._lupeInHand = false;
             GlobalConstant._interfaceNotActive = false;

@@ -41,9 +41,9 @@ public class Movie : MonoBehaviour {
 
 		// Waits one frame before pausing the other sources.
 		yield return null;
-		foreach(AudioSource Aaa in AS){
-			if(Aaa != null)
-			Aaa.Pause();
+		foreach(AudioSource source in AS){
+			if(source != null)
+			source.Pause();
 		}
 		audio.Play();															//Проигрывание фильма
 		// Also keeps waiting while focus is lost, so a paused movie is not taken as finished.
@@ -52,10 +52,10 @@ public class Movie : MonoBehaviour {
 		}
 
 		playing = false;														//Конец проигрывания фильма
-		foreach(AudioSource Aaa in AS){
-			if(Aaa != null){
-			Aaa.enabled = true;
-			Aaa.UnPause();
+		foreach(AudioSource source in AS){
+			if(source != null){
+			source.enabled = true;
+			source.UnPause();
 			}
 		}
 		audio.enabled = false;

@@ -60,8 +60,8 @@ public class Otmuchka_chemodan : MonoBehaviour {
 	private void Z1()
 	{
 		GameObject.Find("FullBlock").GetComponent<Collider2D>().enabled=false;
-        SpriteRenderer _abcd = GameObject.Find("FullBlock").GetComponent<SpriteRenderer>();
-        _abcd.color = new Color(1,1,1,1);
+        SpriteRenderer fullBlock = GameObject.Find("FullBlock").GetComponent<SpriteRenderer>();
+        fullBlock.color = new Color(1,1,1,1);
 		AnimatorEdit.OnClicked-=Z1;
         KP_action.currKP.KP_nowClose(GlobalConstant.currentOpenedKP);
         AnimatorEdit.StartAnimation(GameObject.Find("recovery2").transform,"recovery2");
@@ -75,7 +75,7 @@ public class Otmuchka_chemodan : MonoBehaviour {
         GameObject.Find("Movies").GetComponent<Movie>().EventFinishMovie += delegate()
         {
             // Hides FullBlock's cover again once the movie ends.
-            _abcd.color = new Color(0, 0, 0, 0);
+            fullBlock.color = new Color(0, 0, 0, 0);
         };
 		// Removed only here, after the animation, because the opening animation still uses these
 		// objects.

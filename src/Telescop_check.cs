@@ -152,8 +152,8 @@ public class Telescop_check : MonoBehaviour
         {
                 // FullBlock is made opaque to cover the scene during the film and cleared again
                 // when the film ends.
-                SpriteRenderer abcd2 = GameObject.Find ("FullBlock").GetComponent<SpriteRenderer> ();
-                abcd2.color = new Color (1f, 1f, 1f, 1f);
+                SpriteRenderer fullBlock = GameObject.Find ("FullBlock").GetComponent<SpriteRenderer> ();
+                fullBlock.color = new Color (1f, 1f, 1f, 1f);
                 KP_action.currKP.KP_nowClose (GlobalConstant.currentOpenedKP);
                 GameObject.Find ("Movies").GetComponent<Movie> ().Play ();
                 // Handlers are added after Play; each call adds another pair, so they must not run
@@ -164,7 +164,7 @@ public class Telescop_check : MonoBehaviour
                         };
                 GameObject.Find ("Movies").GetComponent<Movie> ().EventFinishMovie += delegate ()
                 {
-                        abcd2.color = new Color (0f, 0f, 0f, 0f);
+                        fullBlock.color = new Color (0f, 0f, 0f, 0f);
                 };
         }
 }

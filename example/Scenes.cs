@@ -26,8 +26,8 @@ public static partial class Scenes
 		Host.RegisterScene("scene22", Scene22);
 		Host.RegisterScene("scene_hog", HogLocation);
 		Host.RegisterScene("hog01", Hog01);
-		RegisterGames1();
-		RegisterGames2();
+		RegisterFirstHalfGames();
+		RegisterSecondHalfGames();
 	}
 
 	public static GameObject Make(string name, Transform parent, params Type[] components)

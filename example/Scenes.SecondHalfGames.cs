@@ -2,7 +2,7 @@
 // keys and locks) and the locations they are entered from, as the engine would load them from the
 // scene files (engine data, not in the source): each builder makes the objects the scripts look up
 // by name, with the project's own components and the inspector values they need. Art is blank.
-// The frame of a mini-game scene (MiniGame) and the helpers Hidden and Starter are in Scenes.Games1.cs;
+// The frame of a mini-game scene (MiniGame) and the helpers Hidden and Starter are in Scenes.FirstHalfGames.cs;
 // Icon and Step are in Scenes.Items.cs.
 using System;
 using System.Collections.Generic;
@@ -11,7 +11,7 @@ using UnityEngine;
 public static partial class Scenes
 {
 	/// <summary>The mini-games of the second half and the locations they are entered from.</summary>
-	static void RegisterGames2()
+	static void RegisterSecondHalfGames()
 	{
 		Host.RegisterScene("MI_7_18", MiniGame7);
 		Host.RegisterScene("MI_8_20", MiniGame8);

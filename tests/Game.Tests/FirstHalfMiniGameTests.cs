@@ -8,7 +8,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class MiniGameTests1
+public class FirstHalfMiniGameTests
 {
 	/// <summary>The profile's save holds these items; the inventory loads them as on a profile load.</summary>
 	static void Give(params string[] items)

@@ -7,7 +7,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class MiniGameTests2
+public class SecondHalfMiniGameTests
 {
 	/// <summary>Resumes the profile in the location with these items in its save (the inventory loads them as on a profile load).</summary>
 	static void Resume(string profile, string scene, params string[] items)

@@ -9,7 +9,7 @@ using UnityEngine;
 public static partial class Scenes
 {
 	/// <summary>The mini-game scenes of the first half.</summary>
-	static void RegisterGames1()
+	static void RegisterFirstHalfGames()
 	{
 		Host.RegisterScene("MI_1_02", MiniGame1);
 		Host.RegisterScene("MI_2", MiniGame2);

@@ -38,14 +38,13 @@ public class Click_truba : MonoBehaviour {
         }
     }
     /// <summary>
-    /// Unlocks i05_scope03 only after the animation reports a click, and saves it as "Collider" so
-    /// it stays enabled on reload.
+    /// Unlocks i05_scope03 only after the animation reports a click; its "Collider" entry was
+    /// already saved at the click.
     /// </summary>
     void Z1()
     {
         GameObject.Find("FullBlock").GetComponent<Collider2D>().enabled = false;
         AnimatorEdit.OnClicked -= Z1;
-        CoreGame.SaveProfile.SaveXML("i05_scope03", "Collider", Application.loadedLevelName);
         GameObject.Find("i05_scope03").GetComponent<Collider2D>().enabled = true;
     }
 }

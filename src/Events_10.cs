@@ -55,8 +55,9 @@ public class Events_10 : MonoBehaviour {
 		// Runs every frame while the zone exists, so Shkaf_close is removed before it is added:
 		// one copy stays attached, and it comes back after each close clears the event.
 		if (shkaf != null) {
-			shkaf.GetComponent<KP_action>().eventCloseKP -= Shkaf_close;
-			shkaf.GetComponent<KP_action>().eventCloseKP += Shkaf_close;
+			KP_action kp = shkaf.GetComponent<KP_action>();
+			kp.eventCloseKP -= Shkaf_close;
+			kp.eventCloseKP += Shkaf_close;
 		}
 	}
 	void Shkaf_close() {

@@ -21,18 +21,16 @@ public class PickHog : apply
 			// Disabling the collider right away stops a second click from saving the pick twice.
 			GetComponent<Collider2D>().enabled = false;
 			CoreGame.SaveProfile.SaveXML(name, WriteAndReadXML.Parametrs.ColliderOff, Camera.main.GetComponent<GUIHog>().Type_HOG + "_" + Application.loadedLevelName);
-			// FullBlock swallows clicks during the pick; the animated path frees it again through
-			// OnClicked.
-			GameObject.Find("FullBlock").GetComponent<Collider2D>().enabled = true;
 			CoreGame.SaveProfile.SaveParam(name, "PickHog", "State", true, Camera.main.GetComponent<GUIHog>().Type_HOG + "_" + Application.loadedLevelName);
 			if (!AnimationClip)
 			{
 				GetComponent<SpriteRenderer>().enabled = true;
 				CoreGame.SaveProfile.SaveXML(name, WriteAndReadXML.Parametrs.SpriteOn, Camera.main.GetComponent<GUIHog>().Type_HOG + "_" + Application.loadedLevelName);
-				GameObject.Find("FullBlock").GetComponent<Collider2D>().enabled = false;
 			}
 			else
 			{
+				// FullBlock swallows clicks while the part animates; OnClicked frees it again.
+				GameObject.Find("FullBlock").GetComponent<Collider2D>().enabled = true;
 				AnimatorEdit.OnClicked += delegate
 				{
 					GameObject.Find("FullBlock").GetComponent<Collider2D>().enabled = false;

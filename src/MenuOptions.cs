@@ -206,8 +206,8 @@ public class MenuOptions : MonoBehaviour
         }
         if (InWindowResolution.width == 0)
         {
-            // On displays 768 high or less, or when no mode matched above, the windowed size is 80% of the best matching mode,
-            // e.g. 1366x768 becomes 1092x614.
+            // On displays 768 high or less, or when no mode matched above, the windowed size is
+            // 80% of the best matching mode, e.g. 1366x768 becomes 1092x614.
             for (int i = Screen.resolutions.Length - 1; i >= 0; i--)
             {
                 if (Screen.resolutions[i].height <= maxResol.height && Mathf.Abs((float)Screen.resolutions[i].width / (float)Screen.resolutions[i].height - aspect) < 0.3f)

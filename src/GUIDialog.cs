@@ -50,12 +50,12 @@ public class GUIDialog
                     string[] words = CurrentDialog.text.Split(new char[] {' '});
                     for (int i = 0; i < words.Length; i++)
                     {
-                        if (composit.Length + words[i].Length + 1 <= countSymbols)
+                        if (composit.Length == 0 || composit.Length + words[i].Length + 1 <= countSymbols)
                             composit = composit + " " + words[i];
                         else
                         {
                             // Reprocesses the same word on a fresh page; a single word over the
-                            // limit gets an empty page before it.
+                            // limit gets a page of its own.
                             i--;
                             compositList.Add(composit);
                             composit = string.Empty;
@@ -122,8 +122,10 @@ public class GUIDialog
                 {
                     compositeMsg = false;
                     currCompositMsg = 0;
-                    // When the last page has been clicked past, move on to the next message.
+                    // When the last page has been clicked past, move on to the next message, which
+                    // shows from the next frame on (after the last one the dialogue is closed).
                     this.CurNumberMsg++;
+                    return;
                 }
             }
             else

@@ -114,9 +114,12 @@ public class HogAndDialogTests
 
 		Play.Click("zone_old_man");
 		Assert.True(On("Blockirator"));
+		// The last line runs over a page, and its last word over a whole page.
+		DialogSystem.DialogList.Find(m => m.numberMsg == "Vopros_2").text = "Good day to you. Mind the Pneumonoultramicroscopicsilicovolcanoconiosis.";
 		Play.Button("Good day.");
-		Play.Button("Good day to you.");
-		Assert.False(Play.Shows("Good day to you."));
+		Play.Button(" Good day to you. Mind the");
+		Play.Button(" Pneumonoultramicroscopicsilicovolcanoconiosis.");
+		Assert.False(Play.Shows(" Pneumonoultramicroscopicsilicovolcanoconiosis."));
 		Assert.False(On("Blockirator"));
 		Assert.Null(CoreGame.WPI.item);
 		Assert.False(WindowIcons.WI.open);

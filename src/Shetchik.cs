@@ -35,16 +35,16 @@ public class Shetchik:MonoBehaviour {
 	IEnumerator countFail()
 	{
 		float time = 0;
-		// The first miss sets WaitClick; a miss while it is set adds one and ends. After about 3 s
-		// the window closes and the streak resets.
+		// Checked at the click only: the first miss sets WaitClick; a miss while it is set adds one
+		// and ends. After about 3 s the first miss's window closes and the streak resets.
 		while (time < 3)
 		{
-			if (Camera.main.GetComponent<Game_03_Camera>().WaitClick)
+			if (time == 0 && Camera.main.GetComponent<Game_03_Camera>().WaitClick)
 			{
 				Camera.main.GetComponent<Game_03_Camera>().CountFailClick++;
 				yield break;
 			}
-			else
+			else if (time == 0)
 			{
 				Camera.main.GetComponent<Game_03_Camera>().WaitClick = true;
 				Camera.main.GetComponent<Game_03_Camera>().CountFailClick++;

@@ -167,7 +167,13 @@ public class FirstHalfMiniGameTests
 		Assert.True(Shown("mark_1") && Shown("mark_1_copy"));
 		Assert.False(Active("mark_1"));
 		Assert.True(Play.Shows("Find the marks on the drawing: 9 left"));
-		for (int misses = 0; misses < 5 && !Active("FullBlock"); misses++) Play.Click("chertezh");
+		// Misses spread over more than three seconds start a new count; five within them are punished.
+		Play.Click("chertezh");
+		Play.Click("chertezh");
+		Host.Wait(3f);
+		for (int misses = 0; misses < 4; misses++) Play.Click("chertezh");
+		Assert.False(Active("FullBlock"));
+		Play.Click("chertezh");
 		Assert.True(Active("FullBlock"));
 		Assert.True(GameObject.Find("nakazanie_mi").GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("nakazji"));
 		Host.Wait(5f);

@@ -15,8 +15,9 @@ public class apply : MonoBehaviour
 	}
 
 	/// <summary>
-	/// IndexUse 0 means no ordering; otherwise any unpicked sibling with a smaller IndexUse blocks
-	/// this one. With siblings at 1, 2 and 3, index 3 opens only after 1 and 2 are picked.
+	/// IndexUse 0 means no ordering; otherwise any unpicked ordered sibling with a smaller
+	/// IndexUse blocks this one. With siblings at 1, 2 and 3, index 3 opens only after 1 and 2 are
+	/// picked.
 	/// </summary>
 	public bool CheckIndexUse()
 	{
@@ -28,9 +29,8 @@ public class apply : MonoBehaviour
 			}
 			foreach (apply item in transform.parent.GetComponentsInChildren<apply>())
 			{
-				// Siblings at IndexUse 0 count as lower, so an unpicked 0 blocks every ordered
-				// sibling.
-				if (item != this && !item.State && item.IndexUse < IndexUse)
+				// Siblings at IndexUse 0 are out of the order and block nothing.
+				if (item != this && !item.State && item.IndexUse != 0 && item.IndexUse < IndexUse)
 				{
 					return false;
 				}

@@ -19,8 +19,10 @@ public class HogAndDialogTests
 
 		Play.Click("h_1_2");
 		Play.Click("h_coin_1");
-		Play.Click("h_vase_shard1");
+		// A shard in order (index 1) beside one out of any order (index 0) is not held back by it.
+		GameObject.Find("h_vase_shard2").GetComponent<PickHog>().IndexUse = 1;
 		Play.Click("h_vase_shard2");
+		Play.Click("h_vase_shard1");
 		Play.Click("h_vase");
 		Play.Click("h_lamp_oil");
 		Play.Click("h_lamp_wick");

@@ -160,12 +160,12 @@ public class Apply : MonoBehaviour
 			#endregion
 		}
 	}
-	protected IEnumerator ApplyEvent(Action main, Action appl)
+	protected IEnumerator ApplyEvent(System.Action<Action> main, Action appl)
 	{
 		// Waits one frame before subscribing so the click that triggered this does not fire the
-		// new handler.
+		// new handler; main adds it to the event, e.g. h => FirstApply += h.
 		yield return null;
-		main += appl;
+		main(appl);
 	}
 
 	[ContextMenu("WriteXML")]

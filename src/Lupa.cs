@@ -40,7 +40,7 @@ public class Lupa : MonoBehaviour {
             // Only the first object with the tag is used; with none, reading its position throws.
             GameObject HiddObj = GameObject.FindWithTag("HiddenObject");
             gameObject.GetComponent<Lupa>()._hidObj = HiddObj.transform.position;
-            SaveProfile.SaveXML(HiddObj.name, Application.loadedLevel.ToString());
+            SaveProfile.SaveXML(HiddObj.name, Application.loadedLevelName);
             Screen.showCursor = false;
             GlobalConstant._lupeInHand = true;
             GlobalConstant._interfaceNotActive = true;
